@@ -1,0 +1,69 @@
+using UnityEngine;
+
+/// <summary>
+/// 瞬时事件
+/// </summary>
+[System.Serializable]
+public class UiShow : UiInstantAction
+{
+    public UiShow()
+    {
+    }
+	
+    public static UiShow Create()
+    {
+        return new UiShow();
+    }
+	
+    /// <summary>
+    /// Applies on every Update, whatever the progress value.
+    /// </summary>
+    public override void Update(float deltaTime){
+        mTarget.Show();
+    }
+}
+
+[System.Serializable]
+public class UiHide : UiInstantAction
+{
+    public UiHide()
+    {
+    }
+	
+    public static UiHide Create(){
+        return new UiHide();
+    }
+	
+    public override void Update(float deltaTime){
+        mTarget.Hide();
+    }
+}
+
+/// <summary>
+/// Sets an absolute position. No previous position is kept, so there is nothing to reverse to.
+/// </summary>
+[System.Serializable]
+public class UiPlace : UiInstantAction
+{
+    public UiPlace()
+    {	
+        mPlacePos = Vector2.zero;
+    }
+	
+    public static UiPlace Create(Vector2 placePos){
+        UiPlace action = new UiPlace();
+        action.InitWithPlacePos(placePos);
+        return action;
+    }
+	
+    public virtual bool InitWithPlacePos(Vector2 placePos){
+        mPlacePos = placePos;
+        return true;
+    }
+	
+    public override void Update(float deltaTime){
+        mTarget.SetPos(mPlacePos);
+    }
+
+    protected Vector2 mPlacePos;
+}
