@@ -38,7 +38,7 @@ public class UiFrameAnim : UiIntervalAction
         return FrameAction;
     }
 	
-    public override bool InitWithDuration(float duration , float deltaGap){
+    public virtual bool InitWithDuration(float duration , float deltaGap){
         if(base.InitWithDuration(duration)){
             mDeltaGap = deltaGap;
             return true;
@@ -68,7 +68,7 @@ public class UiFrameAnim : UiIntervalAction
             return ;
         // Progress times duration is the elapsed time. Frame n shows once the elapsed time reaches
         // n*deltaGap.
-        if(deltaTime*mDuration < mCurFrameIndex * mDeltaGap)
+        if(deltaTime*mDuration < (mCurFrameIndex + 1) * mDeltaGap)
             return ;
         if(mCurFrameIndex >= mFrameTexArray.Count-1)
             return ;

@@ -51,7 +51,7 @@ public class UiFramesCache
             uint totalFrames = cfg.GetAttrib_UInt("totalFrames" , 0);
             // Entries with an empty key or zero totalFrames are skipped. For a repeated key, the
             // first entry kept wins.
-            if(!cfg.IntoNode() || totalFrames == 0 || key == string.Empty || mFramesCache.ContainsKey(key)){
+            if(totalFrames == 0 || key == string.Empty || mFramesCache.ContainsKey(key) || !cfg.IntoNode()){
                 continue;
             }
             FramesData fd = new FramesData();	

@@ -67,3 +67,32 @@ public class UiPlace : UiInstantAction
 
     protected Vector2 mPlacePos;
 }
+
+/// <summary>
+/// An action with no duration: its first step applies it once.
+/// </summary>
+[System.Serializable]
+public class UiInstantAction : UiFiniteTimeAction
+{
+    protected bool mApplied;
+
+    public override void StartWithTarget(UiControl target)
+    {
+        base.StartWithTarget(target);
+        mApplied = false;
+    }
+
+    public override void Step(float deltaTime)
+    {
+        Update(1f);
+        mApplied = true;
+    }
+
+    /// <summary>
+    /// A sequence updates its children directly, so an update marks it done too.
+    /// </summary>
+    public override bool IsDone()
+    {
+        return mApplied;
+    }
+}

@@ -19,7 +19,7 @@ public class UiJumpBy : UiIntervalAction
         return JumpBy;
     }
 
-    public override bool InitWithDuration(float duration ,  Vector2 deltaPos , float height , uint jumps){
+    public virtual bool InitWithDuration(float duration ,  Vector2 deltaPos , float height , uint jumps){
         if(base.InitWithDuration(duration)){
             mDelta = deltaPos;
             mHeight = height;

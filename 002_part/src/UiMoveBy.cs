@@ -23,7 +23,7 @@ public class UiMoveBy : UiIntervalAction
         return Create(duration , new Vector2(delPosX , delPosY));
     }
 
-    public override bool InitWithDuration(float duration , Vector2 deltaPos){
+    public virtual bool InitWithDuration(float duration , Vector2 deltaPos){
         if(base.InitWithDuration(duration)){
             mDeltaPos = deltaPos;
             return true;

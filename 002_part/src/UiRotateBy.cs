@@ -22,7 +22,7 @@ public class UiRotateBy : UiIntervalAction
         return action;
     }
 
-    public override bool InitWithDuration(float d , float deltaAngleX , float deltaAngleY){
+    public virtual bool InitWithDuration(float d , float deltaAngleX , float deltaAngleY){
         if(base.InitWithDuration(d)){
             mAngleX = deltaAngleX;
             mAngleY = deltaAngleY;
@@ -31,7 +31,7 @@ public class UiRotateBy : UiIntervalAction
         return false;
     }
 	
-    public override bool InitWithDuration(float d, float deltaAngle) {
+    public virtual bool InitWithDuration(float d, float deltaAngle) {
         return InitWithDuration(d, deltaAngle , deltaAngle);
     }
 

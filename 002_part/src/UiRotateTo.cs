@@ -22,7 +22,7 @@ public class UiRotateTo : UiIntervalAction
         return action;
     }
 
-    public override bool InitWithDuration(float d , float deltaAngleX , float deltaAngleY){
+    public virtual bool InitWithDuration(float d , float deltaAngleX , float deltaAngleY){
         if(base.InitWithDuration(d)){
             mDstAngleX = deltaAngleX;
             mDstAngleY = deltaAngleY;
@@ -30,7 +30,7 @@ public class UiRotateTo : UiIntervalAction
         }
         return false;
     }
-    public override bool InitWithDuration(float d , float deltaAngle) {
+    public virtual bool InitWithDuration(float d , float deltaAngle) {
         return InitWithDuration(d , deltaAngle , deltaAngle);
     }
 

@@ -26,11 +26,11 @@ public class UiScaleTo : UiIntervalAction
         return scaleTo;
     }
 	
-    public override bool InitWithDuration(float duration , float s){
+    public virtual bool InitWithDuration(float duration , float s){
         return InitWithDuration(duration , s , s);
     }
 	
-    public override bool InitWithDuration(float duration , float sx , float sy){
+    public virtual bool InitWithDuration(float duration , float sx , float sy){
         if(base.InitWithDuration(duration)){
             mEndScaleX = sx;
             mEndScaleY = sy;

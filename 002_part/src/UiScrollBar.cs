@@ -191,7 +191,7 @@ public class UiScrollBar : UiControl
 		_MaxVal = val;
 	}
 
-	public override void SetPos(int val)
+	public virtual void SetPos(int val)
 	{
 		_CurPos = val;
 	}

@@ -470,7 +470,7 @@ public class UiScrollCtrl : UiControl
 		_SizePage.height = UiScrollCtrl.CalcLineOrPage(cyPage, (int)GetHeight(), 100);
 	}
 
-	public override void SetScrollOffset(int x, int y)
+	public virtual void SetScrollOffset(int x, int y)
 	{
 		// Clamping happens before the bars are updated, so bars only receive an in-range position.
 		// Only visible bars are synced.

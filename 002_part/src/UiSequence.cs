@@ -18,7 +18,7 @@ public class UiSequence : UiIntervalAction
         return sequence;
     }
 	
-    public static UiSequence Create(System.Array actionsArray){
+    public static UiSequence Create(params UiFiniteTimeAction[] actionsArray){
         return CreateWithArray(actionsArray);
     }
 	

@@ -1,0 +1,7 @@
+/// <summary>
+/// A page the home page opens; it holds nothing of its own here.
+/// </summary>
+[System.Serializable]
+public class UipRaid : UiPage
+{
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// Each test starts from a fresh process state: no saved game, no singletons, no GUI records.
+/// </summary>
+public class GameTest
+{
+    public GameTest()
+    {
+        PlayerPrefs.DeleteAll();
+        foreach (Type type in typeof(UiManager).Assembly.GetTypes())
+        {
+            if (type.ContainsGenericParameters)
+                continue;
+            FieldInfo field = type.GetField("mInstance", BindingFlags.Static | BindingFlags.NonPublic);
+            if (field != null)
+                field.SetValue(null, null);
+            if (type.IsClass && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
+                typeof(Singleton<>).MakeGenericType(type).GetField("mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        }
+        GUI.drawn.Clear();
+        Event.current = new Event();
+    }
+
+    protected static UiManager Ui()
+    {
+        return Singleton<UiManager>.Instance();
+    }
+
+    protected static void Frames(int count, float deltaTime)
+    {
+        for (int i = 0; i < count; i++)
+            Ui().UpdateUi(deltaTime);
+    }
+
+    protected static List<string> Render()
+    {
+        GUI.drawn.Clear();
+        Event.current = new Event();
+        Ui().RenderUi();
+        return GUI.drawn;
+    }
+
+    /// <summary>
+    /// A mouse press released at a point, delivered as the engine delivers it to OnGUI.
+    /// </summary>
+    protected static void ClickAt(float x, float y)
+    {
+        Event.current = new Event();
+        Event.current.type = EventType.MouseUp;
+        Event.current.mousePosition = new Vector2(x, y);
+        Ui().RenderUi();
+        Event.current = new Event();
+    }
+
+    protected static void StepControl(UiControl control, int count, float deltaTime)
+    {
+        for (int i = 0; i < count; i++)
+            control.StepUiActions(deltaTime);
+    }
+}
