@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 
@@ -21,8 +22,46 @@ public class GameTest
             if (type.IsClass && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
                 typeof(Singleton<>).MakeGenericType(type).GetField("mInstance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         }
+        typeof(UipHome).GetField("mFirstHome", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
+        Billing.SetAnswerPaidForTest(false);
         GUI.drawn.Clear();
         Event.current = new Event();
+        mOut = new StringWriter();
+        Console.SetOut(mOut);
+    }
+
+    // What the game printed: its log, toasts, dialogs, sounds and billing.
+    protected StringWriter mOut;
+
+    protected static Texture2D Tex(string name, int width, int height)
+    {
+        Texture2D tex = new Texture2D(width, height);
+        tex.name = name;
+        return tex;
+    }
+
+    /// <summary>
+    /// A player past the first game who owns and has selected car 2, with driver 5.
+    /// </summary>
+    protected static void SavedPlayer()
+    {
+        PlayerPrefs.SetInt("FirstInGame", 0);
+        PlayerPrefs.SetInt("SelectedCar", 2);
+        PlayerPrefs.SetInt("OwnCar_2", 1);
+        PlayerPrefs.SetInt("CurCharacter", 5);
+    }
+
+    protected static UipHome Home()
+    {
+        UipHome home = (UipHome)Ui().GetUiPage(typeof(UipHome));
+        home.mBottomPad.mGarageBtn.mName = "CarShop";
+        home.mBottomPad.mCareerBtn.mName = "GotoStroy";
+        return home;
+    }
+
+    protected static bool Shown(System.Type pageType)
+    {
+        return Ui().GetUiPage(pageType).IsVisible();
     }
 
     protected static UiManager Ui()

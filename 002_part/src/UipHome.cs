@@ -63,11 +63,11 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         AddControl(mBottomPad);
     }
 
-    public override void Init()
+    protected override void Init()
     {
     }
 
-    public override void OnChangeCarCount(int curValue)
+    public virtual void OnChangeCarCount(int curValue)
     {
     }
 
@@ -79,7 +79,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         }
     }
 
-    public override void OnShow()
+    protected override void OnShow()
     {
         // Gift-bag popups are requested on every show, before any of the data checks below can
         // return early.
@@ -209,7 +209,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
     /// left out during the first play. Charge and promote are always added, so the list is never
     /// empty.
     /// </summary>
-    public override void ReFlashGiftList()
+    public virtual void ReFlashGiftList()
     {
         mRightPad.mGiftList.DelAllControl();
         if (!PlayerInfoManager.Instance().GetIsFirstInGame() && PlayerInfoManager.Instance().IsSpringBag())
@@ -244,7 +244,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         mRightPad.mBotBg2.SetHeight(height + mRightPad.mBotBgOffset);
     }
 
-    public override void ReFlashChest()
+    public virtual void ReFlashChest()
     {
         int chestCount = (int)PlayerInfoManager.Instance().GetChestCount();
         mLeftPad.mChestCount.SetText(chestCount.ToString());
@@ -252,13 +252,13 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         mLeftPad.mChestCount.SetVisible(chestCount > 0);
     }
 
-    public override void ReFlashRaidTip()
+    public virtual void ReFlashRaidTip()
     {
         mRaidBg.SetVisible(HomeManager.Instance().IsShowRaidTip());
         mRaidTip.SetVisible(HomeManager.Instance().IsShowRaidTip());
     }
 
-    public override void OnChangeProperty(int propType, int count)
+    public virtual void OnChangeProperty(int propType, int count)
     {
         // Only the label text changes here; the chest label and background visibility are set in
         // ReFlashChest.
@@ -268,7 +268,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         }
     }
 
-    protected override void Tick(float deltaTime)
+    public override void Tick(float deltaTime)
     {
     }
 
@@ -459,12 +459,12 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         }
     }
 
-    public override void ShowGarage()
+    public virtual void ShowGarage()
     {
         ShowGarage(null);
     }
 
-    public override void ShowGarage(string msg)
+    public virtual void ShowGarage(string msg)
     {
         Hide();
         Singleton<UiManager>.Instance().ShowNextPage(UnityRuntimeServices.GetTypeOf(this), "UipCarShop");
@@ -477,7 +477,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         }
     }
 
-    public override void ShowRaid()
+    public virtual void ShowRaid()
     {
         // The raid tip flag is cleared before leaving, so ReFlashRaidTip keeps the tip hidden on
         // the next show.
@@ -486,19 +486,19 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         Singleton<UiManager>.Instance().ShowNextPage(UnityRuntimeServices.GetTypeOf(this), "UipRaid");
     }
 
-    public override void ShowCharacter()
+    public virtual void ShowCharacter()
     {
         Hide();
         Singleton<UiManager>.Instance().ShowNextPage(UnityRuntimeServices.GetTypeOf(this), "UipCharacter");
     }
 
-    public override void ShowStations()
+    public virtual void ShowStations()
     {
         Hide();
         Singleton<UiManager>.Instance().ShowNextPage(UnityRuntimeServices.GetTypeOf(this), "UipStations");
     }
 
-    public override void ShowFreeMode()
+    public virtual void ShowFreeMode()
     {
         Hide();
         Singleton<UiManager>.Instance().ShowNextPage(UnityRuntimeServices.GetTypeOf(this), "UipFreeMatch");
@@ -519,19 +519,19 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         mCarView.Destroy();
     }
 
-    public override void OnChangeWallet(int curValue)
+    public virtual void OnChangeWallet(int curValue)
     {
     }
 
-    public override void OnChangeGem(int curValue)
+    public virtual void OnChangeGem(int curValue)
     {
     }
 
-    public override void OnExchangeGoldSuccess(int curValue)
+    public virtual void OnExchangeGoldSuccess(int curValue)
     {
     }
 
-    public override void OnExchangeGoldFail()
+    public virtual void OnExchangeGoldFail()
     {
     }
 
@@ -539,7 +539,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
     /// A finished achievement updates the badge and may pop a reward UI. An accepted one only
     /// updates the badge.
     /// </summary>
-    public override void OnAchieveFinished(uint id)
+    public virtual void OnAchieveFinished(uint id)
     {
         int cnt = (int)AchievementManager.Instance().GetCanAcceptCnt();
         mLeftPad.mAchievementCount.SetText(cnt.ToString());
@@ -548,7 +548,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         CheckAutoShowUI();
     }
 
-    public override void OnAchieveAccepted(uint id)
+    public virtual void OnAchieveAccepted(uint id)
     {
         int cnt = (int)AchievementManager.Instance().GetCanAcceptCnt();
         mLeftPad.mAchievementCount.SetText(cnt.ToString());
@@ -560,7 +560,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
     /// A finished task updates the badge and may pop a reward UI. An accepted one only updates the
     /// badge.
     /// </summary>
-    public override void OnTaskFinished(uint id)
+    public virtual void OnTaskFinished(uint id)
     {
         int cnt = (int)TaskManager.Instance().GetCanAcceptCnt();
         mLeftPad.mMissionCount.SetText(cnt.ToString());
@@ -569,7 +569,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         CheckAutoShowUI();
     }
 
-    public override void OnTaskAccepted(uint id)
+    public virtual void OnTaskAccepted(uint id)
     {
         int cnt = (int)TaskManager.Instance().GetCanAcceptCnt();
         mLeftPad.mMissionCount.SetText(cnt.ToString());
@@ -581,7 +581,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
     /// Overdue tasks force the mission badge to 0 and hide it without asking TaskManager for a
     /// count.
     /// </summary>
-    public override void OnTaskOverDue()
+    public virtual void OnTaskOverDue()
     {
         mLeftPad.mMissionCount.SetText("0");
         mLeftPad.mMissionCount.SetVisible(false);
@@ -592,7 +592,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
     /// Runs only during the first play. Step 13 highlights the "CarShop" control. Step 18 opens the
     /// talk page leading to step 19. Step 19 highlights "GotoStroy". Other steps do nothing here.
     /// </summary>
-    public override void OnTutorialAction(int step)
+    public virtual void OnTutorialAction(int step)
     {
         if (!PlayerInfoManager.Instance().GetIsFirstInGame())
         {
@@ -627,7 +627,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
     /// The achievement popup takes priority. The task popup is checked only when no achievement
     /// popup is due.
     /// </summary>
-    public override void CheckAutoShowUI()
+    public virtual void CheckAutoShowUI()
     {
         if (AchievementManager.Instance().CheckIFPopAchivUI())
         {
@@ -643,21 +643,21 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
     /// Called when a page opened with ShowWithCallback(this) hides, to restore the car view hidden
     /// before it opened.
     /// </summary>
-    public override void OnPageHidden()
+    public virtual void OnPageHidden()
     {
         mCarView.Show();
     }
 
-    public override void OnRefreshChest()
+    public virtual void OnRefreshChest()
     {
         ReFlashChest();
     }
 
-    public override void OnUploadPhoneNum()
+    public virtual void OnUploadPhoneNum()
     {
     }
 
-    public override void OnGiveUpUploadPhoneNum()
+    public virtual void OnGiveUpUploadPhoneNum()
     {
     }
 

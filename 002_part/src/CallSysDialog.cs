@@ -1,0 +1,7 @@
+[System.Serializable]
+public class CallSysDialog
+{
+    public string mTitle;
+    public string mOKText;
+    public string mText;
+}

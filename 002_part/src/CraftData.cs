@@ -1,0 +1,8 @@
+/// <summary>
+/// A car of the game.
+/// </summary>
+[System.Serializable]
+public class CraftData
+{
+    public int mId;
+}

@@ -1,0 +1,5 @@
+public interface IAchievement
+{
+    void OnAchieveFinished(uint id);
+    void OnAchieveAccepted(uint id);
+}

@@ -1,0 +1,4 @@
+public interface IChest
+{
+    void OnRefreshChest();
+}

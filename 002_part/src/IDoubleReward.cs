@@ -1,0 +1,4 @@
+public interface IDoubleReward
+{
+    void OnPurchaseDoubleReward(bool isFinished);
+}

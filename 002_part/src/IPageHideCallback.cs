@@ -1,0 +1,4 @@
+public interface IPageHideCallback
+{
+    void OnPageHidden();
+}

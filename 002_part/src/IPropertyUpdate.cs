@@ -1,0 +1,5 @@
+public interface IPropertyUpdate
+{
+    // A propType of 5 is the chest count.
+    void OnChangeProperty(int propType, int count);
+}

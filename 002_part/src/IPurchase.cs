@@ -1,0 +1,5 @@
+public interface IPurchase
+{
+    void onPurchaseSuccessed(int productId);
+    void onPurchaseFailed();
+}

@@ -1,0 +1,6 @@
+public interface ITask
+{
+    void OnTaskFinished(uint id);
+    void OnTaskAccepted(uint id);
+    void OnTaskOverDue();
+}

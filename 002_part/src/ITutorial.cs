@@ -1,0 +1,4 @@
+public interface ITutorial
+{
+    void OnTutorialAction(int step);
+}
