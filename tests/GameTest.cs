@@ -59,6 +59,49 @@ public class GameTest
         return home;
     }
 
+    /// <summary>
+    /// A result page with what its prefab gives it: three stars, four amazing textures and the
+    /// main-menu button's name.
+    /// </summary>
+    protected static T ResultPage<T>() where T : UiPage
+    {
+        T page = new GameObject(typeof(T).Name).AddComponent<T>();
+        typeof(T).GetField("mGetStarList").SetValue(page, new UiBox[] { new UiBox(), new UiBox(), new UiBox() });
+        Texture2D[] amazing = new Texture2D[4];
+        for (int i = 0; i < 4; i++)
+            amazing[i] = ObjectLoader.LoadTexture2D("UI/Amazing" + (i + 1));
+        typeof(T).GetField("mAmazingTexture").SetValue(page, amazing);
+        ((UiControl)typeof(T).GetField("mBtnMainMenu").GetValue(page)).mName = "MainMenu";
+        Ui().AddUiPage(page);
+        return page;
+    }
+
+    protected static CareerChildData Child(int level, int childId)
+    {
+        var children = (List<CareerChildData>)typeof(CareerManager).GetField("mChildren", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(CareerManager.Instance());
+        return children.Find(child => child.mCareerLevel == level && child.mChildId == childId);
+    }
+
+    protected static void RaceCareer(int level, int childId)
+    {
+        CareerChildData child = Child(level, childId);
+        CareerManager.Instance().CareerChanllenge(child.mMatchType, child, Singleton<LevelDataManager>.Instance().GetData(child.mMapId));
+    }
+
+    protected static void RaceQuick(int level, int childId)
+    {
+        CareerChildData child = Child(level, childId);
+        QuickMatchManager.Instance().QuickChanllenge(child.mMatchType, child, Singleton<LevelDataManager>.Instance().GetData(child.mMapId));
+    }
+
+    /// <summary>
+    /// How often the game printed the text.
+    /// </summary>
+    protected int Count(string text)
+    {
+        return mOut.ToString().Split(text).Length - 1;
+    }
+
     protected static bool Shown(System.Type pageType)
     {
         return Ui().GetUiPage(pageType).IsVisible();

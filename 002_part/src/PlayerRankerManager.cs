@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// Knows the SIM's IMSI once the platform hands it over.
 /// </summary>
@@ -12,11 +14,28 @@ public class PlayerRankerManager
         return mInstance;
     }
 
+    private List<IRanker> mListeners = new List<IRanker>();
     private string mIMSI;
 
+    public virtual void RegisterNotify(IRanker listener)
+    {
+        if (!mListeners.Contains(listener))
+            mListeners.Add(listener);
+    }
+
+    public virtual void UnRegisterNotify(IRanker listener)
+    {
+        mListeners.Remove(listener);
+    }
+
+    /// <summary>
+    /// The platform hands over the SIM's IMSI here.
+    /// </summary>
     public virtual void SetIMSI(string imsi)
     {
         mIMSI = imsi;
+        foreach (IRanker listener in mListeners.ToArray())
+            listener.GetIMSI(imsi);
     }
 
     public virtual bool IsGetCode()

@@ -137,7 +137,7 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
         PrivilegeManager.Instance().UnRegisterNotify(this);
     }
 
-    public override void ShowContinueButton()
+    public virtual void ShowContinueButton()
     {
     }
 
@@ -187,7 +187,7 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
     /// Quick-match result. It fills the page, calls Show, then lets QuickMatchManager check the car
     /// bag for this child and outcome.
     /// </summary>
-    public override void ShowQuickResult(bool isWin, bool newRecord, float time, int rank, int getChest, int getMoney, float bestTime)
+    public virtual void ShowQuickResult(bool isWin, bool newRecord, float time, int rank, int getChest, int getMoney, float bestTime)
     {
         mIsWin = isWin;
 
@@ -260,7 +260,7 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
     /// Career result. Setting mStroyMode makes OnShow, DoNext, DoBackToMainMenu and ShowToast use
     /// CareerManager instead of QuickMatchManager.
     /// </summary>
-    public override void ShowResult(bool isWin, bool newRecord, float time, int rank, int getMoney, float bestTime)
+    public virtual void ShowResult(bool isWin, bool newRecord, float time, int rank, int getMoney, float bestTime)
     {
         mStroyMode = true;
         mIsWin = isWin;
@@ -343,7 +343,7 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
     /// <summary>
     /// Only the titles change. Stars, counters and times stay as they were last set.
     /// </summary>
-    public override void ShowResult(bool isWin)
+    public virtual void ShowResult(bool isWin)
     {
         if (isWin)
         {
@@ -600,15 +600,15 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
         }
     }
 
-    public override void UpdateRanker(G2C_TopList lisr)
+    public virtual void UpdateRanker(G2C_TopList lisr)
     {
     }
 
-    public override void UpdateWinnerList(G2C_WinnerList lisr)
+    public virtual void UpdateWinnerList(G2C_WinnerList lisr)
     {
     }
 
-    public override void GetIMSI(string str)
+    public virtual void GetIMSI(string str)
     {
         // The chest page opens only once PlayerRankerManager reports it has the code.
         if (PlayerRankerManager.Instance().IsGetCode())
@@ -617,11 +617,11 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
         }
     }
 
-    public override void UpdateRankerText(G2C_GetRankInfo info)
+    public virtual void UpdateRankerText(G2C_GetRankInfo info)
     {
     }
 
-    public override void UpdateRankScore(int result)
+    public virtual void UpdateRankScore(int result)
     {
     }
 
@@ -629,7 +629,7 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
     /// After a purchase the button is shown or hidden again and re-centred the same way as in
     /// OnShow. isFinished is not read.
     /// </summary>
-    public override void OnPurchaseDoubleReward(bool isFinished)
+    public virtual void OnPurchaseDoubleReward(bool isFinished)
     {
         mBtnPurchase.SetVisible(!WalletManager.Instance().CanDoubleReward());
 

@@ -160,7 +160,7 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
         ShareManager.Instance().UnRegisterNotify(this);
     }
 
-    public override void ShowContinueButton()
+    public virtual void ShowContinueButton()
     {
     }
 
@@ -207,7 +207,7 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
         }
     }
 
-    public override void ShowTutorialResult(float time, int rank, int getMoney, float bestTime)
+    public virtual void ShowTutorialResult(float time, int rank, int getMoney, float bestTime)
     {
         // Tutorial results always count as a win, with three stars and the first texture. Setting
         // mStroyMode to false makes Next and the main menu button take the quick-match paths.
@@ -230,7 +230,7 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
         Show();
     }
 
-    public override void ShowQuickResult(bool isWin, bool newRecord, float time, int rank, int getMoney, int pickMoney, float bestTime)
+    public virtual void ShowQuickResult(bool isWin, bool newRecord, float time, int rank, int getMoney, int pickMoney, float bestTime)
     {
         mIsWin = isWin;
         mGetMoneyCount = (uint)getMoney;
@@ -280,7 +280,7 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
         QuickMatchManager.Instance().CheckCarBag(childData, mIsWin);
     }
 
-    public override void ShowResult(bool isWin, bool newRecord, float time, int rank, int getMoney, int pickMoney, float bestTime)
+    public virtual void ShowResult(bool isWin, bool newRecord, float time, int rank, int getMoney, int pickMoney, float bestTime)
     {
         mStroyMode = true;
         mIsWin = isWin;
@@ -342,23 +342,23 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
             mPopTestDrive = true;
     }
 
-    public override void ShowResult(bool isWin)
+    public virtual void ShowResult(bool isWin)
     {
         mResultTime.Hide();
         Show();
     }
 
-    public override void SetGetMoney(int getMoney)
+    public virtual void SetGetMoney(int getMoney)
     {
         mGetMoneyCount = (uint)getMoney;
     }
 
-    public override void SetPickMoney(int pickMoney)
+    public virtual void SetPickMoney(int pickMoney)
     {
         mPickMoneyCount = (uint)pickMoney;
     }
 
-    public override void SetRank(int rank)
+    public virtual void SetRank(int rank)
     {
         mRank.SetCurValue(rank);
     }
@@ -654,33 +654,33 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
             DoButtonAction(button);
     }
 
-    public override void UpdateRanker(G2C_TopList lisr)
+    public virtual void UpdateRanker(G2C_TopList lisr)
     {
     }
 
-    public override void UpdateWinnerList(G2C_WinnerList lisr)
+    public virtual void UpdateWinnerList(G2C_WinnerList lisr)
     {
     }
 
-    public override void GetIMSI(String str)
+    public virtual void GetIMSI(String str)
     {
         // The chest page opens only if IsGetCode reports true when the IMSI arrives.
         if (PlayerRankerManager.Instance().IsGetCode())
             ChestManager.Instance().ShowChestPage();
     }
 
-    public override void UpdateRankerText(G2C_GetRankInfo info)
+    public virtual void UpdateRankerText(G2C_GetRankInfo info)
     {
     }
 
-    public override void UpdateRankScore(int result)
+    public virtual void UpdateRankScore(int result)
     {
     }
 
     /// <summary>
     /// Tutorial steps act only during the first game.
     /// </summary>
-    public override void OnTutorialAction(int step)
+    public virtual void OnTutorialAction(int step)
     {
         if (PlayerInfoManager.Instance().GetIsFirstInGame())
             if (10 == step)
@@ -701,7 +701,7 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
             }
     }
 
-    public override void OnPurchaseDoubleReward(bool isFinished)
+    public virtual void OnPurchaseDoubleReward(bool isFinished)
     {
         // Refreshes the purchase button once a double-reward order reports back.
         mBtnPurchase.SetVisible(!WalletManager.Instance().CanDoubleReward());
@@ -715,26 +715,26 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
         }
     }
 
-    public override void onPurchaseSuccessed(int type)
+    public virtual void onPurchaseSuccessed(int type)
     {
         // Both purchase outcomes end the gift dispatch, so the dispatcher finishes whether or not
         // the gift was bought.
         GiftDispatcher.Instance().EndDispatchGift();
     }
 
-    public override void onPurchaseFailed()
+    public virtual void onPurchaseFailed()
     {
         GiftDispatcher.Instance().EndDispatchGift();
     }
 
-    public override void AcceptTestDrive()
+    public virtual void AcceptTestDrive()
     {
         // Accepting a test drive restarts the current race, so it is refused in tutorial mode just
         // like the restart button.
         DoRestart();
     }
 
-    public override void OnFinishShare()
+    public virtual void OnFinishShare()
     {
         mWXReward.SetVisible(!ShareManager.Instance().isShareToday());
     }

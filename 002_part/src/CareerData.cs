@@ -1,0 +1,8 @@
+/// <summary>
+/// A career level.
+/// </summary>
+[System.Serializable]
+public class CareerData
+{
+    public int mLevel;
+}

@@ -1,0 +1,8 @@
+[System.Serializable]
+public enum EGameCtrlMode
+{
+    None,
+    Career,
+    Quick,
+    Tutorial,
+}

@@ -1,0 +1,4 @@
+public interface IRanker
+{
+    void GetIMSI(string imsi);
+}

@@ -1,0 +1,4 @@
+public interface IShareWX
+{
+    void OnFinishShare();
+}

@@ -1,0 +1,4 @@
+public interface ITestDrive
+{
+    void AcceptTestDrive();
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// A race track.
+/// </summary>
+[System.Serializable]
+public class LevelData
+{
+    public int mMapId;
+}
