@@ -51,29 +51,45 @@ public class GameTest
         PlayerPrefs.SetInt("CurCharacter", 5);
     }
 
-    protected static UipHome Home()
+    /// <summary>
+    /// Starts the game as the engine does; the home page shows.
+    /// </summary>
+    protected static void StartGame()
     {
-        UipHome home = (UipHome)Ui().GetUiPage(typeof(UipHome));
-        home.mBottomPad.mGarageBtn.mName = "CarShop";
-        home.mBottomPad.mCareerBtn.mName = "GotoStroy";
-        return home;
+        GameObject game = new GameObject("GameMain");
+        game.AddComponent<GameMain>();
+        game.SendMessage("Start");
+    }
+
+    protected void ClearOut()
+    {
+        mOut.GetStringBuilder().Clear();
     }
 
     /// <summary>
-    /// A result page with what its prefab gives it: three stars, four amazing textures and the
-    /// main-menu button's name.
+    /// The started game's home page, once its pads have flown in, hidden again so that a test
+    /// shows it with its own input.
     /// </summary>
-    protected static T ResultPage<T>() where T : UiPage
+    protected UipHome Home()
     {
-        T page = new GameObject(typeof(T).Name).AddComponent<T>();
-        typeof(T).GetField("mGetStarList").SetValue(page, new UiBox[] { new UiBox(), new UiBox(), new UiBox() });
-        Texture2D[] amazing = new Texture2D[4];
-        for (int i = 0; i < 4; i++)
-            amazing[i] = ObjectLoader.LoadTexture2D("UI/Amazing" + (i + 1));
-        typeof(T).GetField("mAmazingTexture").SetValue(page, amazing);
-        ((UiControl)typeof(T).GetField("mBtnMainMenu").GetValue(page)).mName = "MainMenu";
-        Ui().AddUiPage(page);
-        return page;
+        StartGame();
+        Frames(40, 1f / 30f);
+        ClearOut();
+        UipHome home = (UipHome)Ui().GetUiPage(typeof(UipHome));
+        home.Hide();
+        return home;
+    }
+
+    protected T ResultPage<T>() where T : UiPage
+    {
+        StartGame();
+        ClearOut();
+        return (T)Ui().GetUiPage(typeof(T));
+    }
+
+    protected static bool Shown(System.Type pageType)
+    {
+        return Ui().GetUiPage(pageType).IsVisible();
     }
 
     protected static CareerChildData Child(int level, int childId)
@@ -102,10 +118,6 @@ public class GameTest
         return mOut.ToString().Split(text).Length - 1;
     }
 
-    protected static bool Shown(System.Type pageType)
-    {
-        return Ui().GetUiPage(pageType).IsVisible();
-    }
 
     protected static UiManager Ui()
     {

@@ -7,7 +7,7 @@ public class UipHomeTests : GameTest
 {
     static readonly string[] GIFTS = { "spring", "car", "item", "high", "role", "charge", "promote" };
 
-    static UipHome HomeWithGifts()
+    UipHome HomeWithGifts()
     {
         UipHome home = Home();
         UiButton[] buttons = { home.mNewPlayerGiftBtn, home.mCarGiftBtn, home.mItemGiftBtn, home.mHighCarGiftBtn, home.mRoleGiftBtn, home.mChargeGiftBtn, home.mPromoteBtn };
@@ -54,7 +54,6 @@ public class UipHomeTests : GameTest
             Assert.Equal(1f, pad.GetAlpha());
         }
         Assert.Contains(Render(), d => d.StartsWith("label \"car 2 driver 5 Drive\""));
-        Assert.Contains("[sound] Home_Welcome", mOut.ToString());
 
         home.Hide();
         Assert.Empty(GiftsDrawn(home));
@@ -64,7 +63,8 @@ public class UipHomeTests : GameTest
         AchievementManager.Instance().FinishAchievement(3);
         Assert.Equal("2", home.mLeftPad.mAchievementCount.GetText());
         home.Show();
-        Assert.Single(mOut.ToString().Split('\n'), line => line == "[sound] Home_Welcome");
+        // The welcome played on the start's first show only.
+        Assert.Equal(0, Count("[sound]"));
     }
 
     [Fact]
@@ -133,6 +133,7 @@ public class UipHomeTests : GameTest
         SavedPlayer();
         UipHome home = Home();
         home.Show();
+        ClearOut();
         var bags = new (UiButton, int)[] { (home.mCarGiftBtn, 20003), (home.mHighCarGiftBtn, 20004), (home.mItemGiftBtn, 20002), (home.mRoleGiftBtn, 20005) };
         foreach (var (button, product) in bags)
         {
