@@ -210,7 +210,10 @@ public class UipRaceResultTests : GameTest
         page.OnButtonClick(page.mBtnPurchase, 0);
         Assert.False(page.mBtnPurchase.IsVisible());
 
-        page.OnButtonClick(page.mBtnShareWX, 0);
+        page.mBtnShareWX.mRect = new Rect(20, 400, 64, 64);
+        Assert.True(page.mWXReward.IsVisible());
+        ClickAt(30, 410);
+        Assert.Contains("[wechat] shared", mOut.ToString());
         Assert.True(ShareManager.Instance().isShareToday());
         Assert.False(page.mWXReward.IsVisible());
 

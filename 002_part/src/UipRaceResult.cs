@@ -101,6 +101,9 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
         AddControl(mBtnRestart);
         AddControl(mBtnNext);
         AddControl(mBtnMainMenu);
+        AddControl(mDoubleBox);
+        AddControl(mBtnShareWX);
+        AddControl(mWXReward);
     }
 
     protected override void Init()
