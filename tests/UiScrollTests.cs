@@ -5,13 +5,6 @@ using Xunit;
 
 public class UiScrollTests : GameTest
 {
-    static Texture2D Tex(string name, int w, int h)
-    {
-        Texture2D tex = new Texture2D(w, h);
-        tex.name = name;
-        return tex;
-    }
-
     static UiScrollList NewList()
     {
         UiScrollBarPrefab prefab = new GameObject("bar").AddComponent<UiScrollBarPrefab>();
