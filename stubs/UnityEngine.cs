@@ -93,6 +93,50 @@ namespace UnityEngine
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
     }
 
+    // Carries the 2D transform that the GUI uses: x' = m00 x + m01 y + m03, y' = m10 x + m11 y + m13.
+    public struct Matrix4x4
+    {
+        public float m00;
+        public float m01;
+        public float m03;
+        public float m10;
+        public float m11;
+        public float m13;
+
+        public static Matrix4x4 identity
+        {
+            get
+            {
+                Matrix4x4 m = new Matrix4x4();
+                m.m00 = 1f;
+                m.m11 = 1f;
+                return m;
+            }
+        }
+
+        public bool isIdentity
+        {
+            get { return m00 == 1f && m01 == 0f && m03 == 0f && m10 == 0f && m11 == 1f && m13 == 0f; }
+        }
+
+        public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
+        {
+            Matrix4x4 m = new Matrix4x4();
+            m.m00 = a.m00 * b.m00 + a.m01 * b.m10;
+            m.m01 = a.m00 * b.m01 + a.m01 * b.m11;
+            m.m03 = a.m00 * b.m03 + a.m01 * b.m13 + a.m03;
+            m.m10 = a.m10 * b.m00 + a.m11 * b.m10;
+            m.m11 = a.m10 * b.m01 + a.m11 * b.m11;
+            m.m13 = a.m10 * b.m03 + a.m11 * b.m13 + a.m13;
+            return m;
+        }
+
+        public Vector3 MultiplyPoint(Vector3 point)
+        {
+            return new Vector3(m00 * point.x + m01 * point.y + m03, m10 * point.x + m11 * point.y + m13, point.z);
+        }
+    }
+
     public struct Quaternion
     {
         public float x;

@@ -99,6 +99,21 @@ public class UiScrollTests : GameTest
     }
 
     [Fact]
+    public void AListAwayFromTheOriginScrollsAsAtTheOrigin()
+    {
+        UiScrollList list = NewList();
+        list.SetPos(40, 30);
+        AddRows(list, 5);
+        list.Init();
+        list.AutoCaclContainRect();
+        list.ScrollBottom();
+        Assert.Contains(Draw(list), d => d.StartsWith("label \"row0\" at (40, -270)"));
+        list.ScrollTop();
+        list.ScrollToView(new UiOffset(0, 450));
+        Assert.Contains(Draw(list), d => d.StartsWith("label \"row0\" at (40, -220)"));
+    }
+
+    [Fact]
     public void RankListStacksItemsAndDrawsTheirTimes()
     {
         UiLocalRankList list = new UiLocalRankList();

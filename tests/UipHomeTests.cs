@@ -68,6 +68,20 @@ public class UipHomeTests : GameTest
     }
 
     [Fact]
+    public void HomeLeftDuringItsFlyInComesBackWithThePadsInPlace()
+    {
+        SavedPlayer();
+        StartGame();
+        UipHome home = (UipHome)Ui().GetUiPage(typeof(UipHome));
+        Frames(5, 1f / 30f);
+        home.OnButtonClick(home.mBottomPad.mGarageBtn, 0);
+        Singleton<GameCtrlManager>.Instance().EnterMainMenu();
+        Frames(45, 1f / 30f);
+        foreach (UiControl pad in new UiControl[] { home.mLeftPad, home.mRightPad, home.mBottomPad })
+            Assert.Equal(Vector2.zero, pad.GetPos());
+    }
+
+    [Fact]
     public void FirstGameLeavesOutTheNewPlayerBagAndAnUnownedCarIsHidden()
     {
         SavedPlayer();

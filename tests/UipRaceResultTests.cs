@@ -42,6 +42,41 @@ public class UipRaceResultTests : GameTest
     }
 
     [Fact]
+    public void AResultLeftDuringTheStarsPopInShowsNoStaleStarNextTime()
+    {
+        SavedPlayer();
+        UipRaceResult page = ResultPage<UipRaceResult>();
+        RaceQuick(1, 1);
+        page.ShowQuickResult(true, false, 65.25f, 1, 500, 120, 60f);
+        Frames(6, 0.125f);
+        page.OnButtonClick(page.mBtnMainMenu, 0);
+        Frames(1, 0.125f);
+        RaceCareer(1, 1);
+        page.ShowResult(false, false, 80f, 5, 0, 30, 60f);
+        Frames(16, 0.125f);
+        Assert.All(page.mGetStarList, star => Assert.False(star.IsVisible()));
+    }
+
+    [Fact]
+    public void ThePageDrawsAtItsPopupScaleAndAStarAtItsPopInScale()
+    {
+        SavedPlayer();
+        UipRaceResult page = ResultPage<UipRaceResult>();
+        page.mBackGroundImage.mRect = new Rect(0, 0, 800, 480);
+        UiBox star = page.mGetStarList[0];
+        star.SetTexture(Tex("star", 40, 40));
+        star.mRect = new Rect(100, 100, 40, 40);
+        RaceQuick(1, 1);
+        page.ShowQuickResult(true, false, 65.25f, 1, 500, 120, 60f);
+        Frames(1, 0.2f);
+        Assert.Contains("texture black at (-120, -72) size 1040x624 alpha 0.5", Render());
+        Frames(17, 0.025f);
+        Vector2 scale = star.GetPivotScale();
+        Assert.NotEqual(new Vector2(1, 1), scale);
+        Assert.Contains(Render(), d => d.StartsWith("texture star") && d.Contains(" size " + 40f * scale.x + "x" + 40f * scale.y + " "));
+    }
+
+    [Fact]
     public void CareerLossOffersTheRecommendThenTheTestDrive()
     {
         SavedPlayer();

@@ -72,8 +72,8 @@ public class UiControl
     }
 
     /// <summary>
-    /// The control and its children inherit the parent's alpha; children are placed inside the
-    /// control's rect.
+    /// The control and its children inherit the parent's alpha, and its pivot scale and rotation
+    /// about the centre of its rect; children are placed inside the control's rect.
     /// </summary>
     public virtual void Render(UiRenderState renderState)
     {
@@ -81,12 +81,17 @@ public class UiControl
             return;
         UiRenderState state = new UiRenderState(renderState.mAlpha * mAlpha);
         Color oldColor = GUI.color;
+        Matrix4x4 oldMatrix = GUI.matrix;
+        Vector2 pivot = new Vector2(mRect.x + mRect.width / 2f, mRect.y + mRect.height / 2f);
+        GUIUtility.ScaleAroundPivot(mPivotScale, pivot);
+        GUIUtility.RotateAroundPivot(mPivotRotate, pivot);
         GUI.color = new Color(oldColor.r, oldColor.g, oldColor.b, state.mAlpha);
         Draw(state);
         GUI.BeginGroup(mRect);
         foreach (UiControl child in mChildren.ToArray())
             child.Render(state);
         GUI.EndGroup();
+        GUI.matrix = oldMatrix;
         GUI.color = oldColor;
     }
 
@@ -111,11 +116,12 @@ public class UiControl
         return mRect;
     }
 
+    /// <summary>
+    /// The control's rect in its own coordinates: at 0, 0, with its width and height.
+    /// </summary>
     public virtual UiRect GetUiRect()
     {
         UiRect rect = new UiRect();
-        rect.x = (int)mRect.x;
-        rect.y = (int)mRect.y;
         rect.width = (int)mRect.width;
         rect.height = (int)mRect.height;
         return rect;
@@ -221,6 +227,18 @@ public class UiControl
     {
         action.StartWithTarget(this);
         mActions.Add(action);
+    }
+
+    /// <summary>
+    /// Stops and drops the running actions of this control and its children.
+    /// </summary>
+    public virtual void StopUiActions()
+    {
+        foreach (UiFiniteTimeAction action in mActions.ToArray())
+            action.Stop();
+        mActions.Clear();
+        foreach (UiControl child in mChildren.ToArray())
+            child.StopUiActions();
     }
 
     /// <summary>

@@ -89,7 +89,8 @@ public class UiInstantAction : UiFiniteTimeAction
     }
 
     /// <summary>
-    /// A sequence updates its children directly, so an update marks it done too.
+    /// Done once a step has applied it; an Update called directly, as a sequence does, does not
+    /// mark it done.
     /// </summary>
     public override bool IsDone()
     {

@@ -72,12 +72,17 @@ public class UiPage : MonoBehaviour
         Show();
     }
 
+    /// <summary>
+    /// Its controls' running actions stop, so they do not resume beside new ones on the next show.
+    /// </summary>
     public virtual void Hide()
     {
         if (!mVisible)
             return;
         mVisible = false;
         mModal = false;
+        foreach (UiControl control in mControls.ToArray())
+            control.StopUiActions();
         OnHide();
     }
 
@@ -137,9 +142,12 @@ public class UiPage : MonoBehaviour
     {
         if (!mVisible)
             return;
+        Matrix4x4 oldMatrix = GUI.matrix;
+        GUIUtility.ScaleAroundPivot(mScale, new Vector2(Screen.width / 2f, Screen.height / 2f));
         UiRenderState state = new UiRenderState(mAlpha);
         foreach (UiControl control in mControls.ToArray())
             control.Render(state);
+        GUI.matrix = oldMatrix;
     }
 
     public virtual void AnimCallBack(UiPageAnimationManager.AnimInfo animInfo)
