@@ -28,7 +28,12 @@ public class GameTest
         Event.current = new Event();
         mOut = new StringWriter();
         Console.SetOut(mOut);
+        sGame = new GameObject("GameMain");
+        sGame.AddComponent<GameMain>();
     }
+
+    // The game as the engine holds it; StartGame sends it Start, Frames its Update.
+    private static GameObject sGame;
 
     // What the game printed: its log, toasts, dialogs, sounds and billing.
     protected StringWriter mOut;
@@ -56,9 +61,7 @@ public class GameTest
     /// </summary>
     protected static void StartGame()
     {
-        GameObject game = new GameObject("GameMain");
-        game.AddComponent<GameMain>();
-        game.SendMessage("Start");
+        sGame.SendMessage("Start");
     }
 
     protected void ClearOut()
@@ -126,8 +129,9 @@ public class GameTest
 
     protected static void Frames(int count, float deltaTime)
     {
+        Time.deltaTime = deltaTime;
         for (int i = 0; i < count; i++)
-            Ui().UpdateUi(deltaTime);
+            sGame.SendMessage("Update");
     }
 
     protected static List<string> Render()

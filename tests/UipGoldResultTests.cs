@@ -65,6 +65,7 @@ public class UipGoldResultTests : GameTest
         page.OnButtonClick(page.mBtnOpenChest, 0);
         Assert.True(Shown(typeof(UipChest)));
         page.OnButtonClick(page.mBtnMainMenu, 0);
+        Frames(1, 0.125f);
         Assert.False(page.IsVisible());
         Assert.True(Shown(typeof(UipHome)));
     }

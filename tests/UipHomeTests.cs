@@ -174,6 +174,8 @@ public class UipHomeTests : GameTest
         Assert.Contains("[push] promotion unit shown", mOut.ToString());
         home.OnButtonClick(home.mNewPlayerGiftBtn, 0);
         Assert.True(Shown(typeof(UipCarShop)));
+        Assert.False(home.IsVisible());
+        Assert.Equal(typeof(UipHome), Ui().GetPrePage());
         home.OnButtonClick(home.mLeftPad.mChest, 0);
         Assert.True(Shown(typeof(UipChest)));
     }

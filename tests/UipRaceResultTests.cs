@@ -77,6 +77,23 @@ public class UipRaceResultTests : GameTest
     }
 
     [Fact]
+    public void APaidGiftOnMainMenuIsFollowedByTheNextBagOnOffer()
+    {
+        SavedPlayer();
+        PlayerPrefs.SetInt("BagBought_20003", 1);
+        PlayerPrefs.SetInt("BagBought_20002", 1);
+        UipRaceResult page = ResultPage<UipRaceResult>();
+        RaceCareer(2, 1);
+        page.ShowResult(true, false, 70f, 2, 100, 10, 60f);
+        Billing.SetAnswerPaidForTest(true);
+        page.OnButtonClick(page.mBtnMainMenu, 0);
+        Frames(1, 0.125f);
+        Assert.True(Shown(typeof(UipHome)));
+        Assert.Equal(1, Count("[billing] order 20004 after confirmation: paid"));
+        Assert.Contains("[billing] order 20004 after confirmation: paid\n[billing] order 20005 after confirmation: paid", mOut.ToString().Replace("\r", ""));
+    }
+
+    [Fact]
     public void CareerLossOffersTheRecommendThenTheTestDrive()
     {
         SavedPlayer();
@@ -121,6 +138,7 @@ public class UipRaceResultTests : GameTest
         page.ShowResult(true, false, 70f, 2, 100, 10, 60f);
         Assert.Equal(0, Count("[billing]"));
         page.OnButtonClick(page.mBtnNext, 0);
+        Frames(1, 0.125f);
         // The gift's order, then the home page's own offer of the same bag.
         Assert.Equal(2, Count("[billing] order 20003 after confirmation: unpaid"));
         Assert.Equal(2, Singleton<RaceReadyManager>.Instance().GetChanllengeData().mChildData.mChildId);
@@ -158,6 +176,7 @@ public class UipRaceResultTests : GameTest
         Assert.False(CareerManager.Instance().GetCareerIsLock(2));
         Assert.False(CareerManager.Instance().GetCareerChildIsLock(2, 2));
         page.OnButtonClick(page.mBtnNext, 0);
+        Frames(1, 0.125f);
         Assert.Equal(2, PlayerPrefs.GetInt("SelectedFeet"));
         Assert.True(Shown(typeof(UipStory)));
         Assert.False(Shown(typeof(UipHome)));
@@ -165,6 +184,7 @@ public class UipRaceResultTests : GameTest
         RaceCareer(2, 2);
         page.ShowResult(false, false, 80f, 5, 0, 30, 60f);
         page.OnButtonClick(page.mBtnNext, 0);
+        Frames(1, 0.125f);
         Assert.Equal(3, PlayerPrefs.GetInt("SelectedFeet"));
         Assert.True(Shown(typeof(UipStory)));
     }
@@ -177,12 +197,14 @@ public class UipRaceResultTests : GameTest
         RaceQuick(1, 3);
         page.ShowQuickResult(true, false, 70f, 3, 100, 10, 60f);
         page.OnButtonClick(page.mBtnNext, 0);
+        Frames(1, 0.125f);
         Assert.Equal(0, Count("[billing]"));
         Assert.True(Shown(typeof(UipFreeMatch)));
 
         RaceQuick(1, 3);
         page.ShowQuickResult(false, false, 70f, 5, 100, 10, 60f);
         page.OnButtonClick(page.mBtnNext, 0);
+        Frames(1, 0.125f);
         Assert.True(Shown(typeof(UipHome)));
         Assert.False(Shown(typeof(UipFreeMatch)));
 
@@ -194,11 +216,12 @@ public class UipRaceResultTests : GameTest
     }
 
     [Fact]
-    public void TutorialResultLeadsToTheMainMenuAndStepTwelve()
+    public void TutorialResultLetsOnlyMainMenuThroughAndHomeGoesOnToStepTwelve()
     {
         PlayerPrefs.SetInt("SelectedCar", 1);
         UipRaceResult page = ResultPage<UipRaceResult>();
         page.mBtnMainMenu.mRect = new Rect(300, 400, 120, 48);
+        page.mBtnRestart.mRect = new Rect(100, 400, 120, 48);
         Singleton<GameCtrlManager>.Instance().StartMatch(EGameCtrlMode.Tutorial, null);
         page.ShowTutorialResult(50f, 1, 80, 55f);
         Assert.Equal("Amazing1", Amazing(page));
@@ -207,8 +230,8 @@ public class UipRaceResultTests : GameTest
         Assert.Equal(80, page.mPickMoney.GetCurValue());
         Assert.False(Shown(typeof(UipChest)));
 
-        page.OnButtonClick(page.mBtnRestart, 0);
-        Assert.Contains("[toast] The tutorial race cannot be restarted.", mOut.ToString());
+        ClickAt(110, 410);
+        Assert.Equal(1, Count("[toast] The tutorial race cannot be restarted."));
         Assert.True(page.IsVisible());
 
         TutorialMaskManager.Instance().GoOnTutorial(10);
@@ -219,10 +242,15 @@ public class UipRaceResultTests : GameTest
         Assert.True(mask.IsVisible());
         Assert.Equal(new Rect(300, 400, 120, 48), mask.mMask.GetRect());
 
-        page.OnButtonClick(page.mBtnMainMenu, 0);
+        ClickAt(110, 410);
+        Assert.Equal(1, Count("[toast] The tutorial race cannot be restarted."));
+        ClickAt(310, 410);
         Assert.Equal(12, TutorialMaskManager.Instance().GetCurrStep());
+        Frames(1, 0.125f);
         Assert.False(mask.IsVisible() || page.IsVisible());
         Assert.True(Shown(typeof(UipHome)));
+        Assert.True(talk.IsVisible());
+        Assert.Equal("Let's get you a better car. Open the garage!", talk.mTalk.GetText());
         Assert.Equal(EGameCtrlMode.None, Singleton<GameCtrlManager>.Instance().GetCurMode());
     }
 

@@ -9,6 +9,7 @@ public class GameCtrlManager
     private EGameCtrlMode mMode;
     private ChanllengeData mChanllengeData;
     private DataMainMenu mDataMainMenu = new DataMainMenu();
+    private bool mEnterMainMenu;
 
     /// <summary>
     /// The race takes the screen, so the pages hide.
@@ -31,10 +32,25 @@ public class GameCtrlManager
         StartMatch(mMode, mChanllengeData);
     }
 
+    /// <summary>
+    /// The match ends at once; as after leaving a race scene, the main menu opens at the start of
+    /// the next frame, once the code that left the race has run.
+    /// </summary>
     public virtual void AbortMatch()
     {
         mMode = EGameCtrlMode.None;
         mChanllengeData = null;
+        mEnterMainMenu = true;
+    }
+
+    /// <summary>
+    /// The start of a frame: opens the main menu that AbortMatch asked for.
+    /// </summary>
+    public virtual void Update()
+    {
+        if (!mEnterMainMenu)
+            return;
+        mEnterMainMenu = false;
         EnterMainMenu();
     }
 

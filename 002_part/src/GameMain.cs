@@ -33,6 +33,7 @@ public class GameMain : MonoBehaviour
 
     private void Update()
     {
+        Singleton<GameCtrlManager>.Instance().Update();
         Singleton<UiManager>.Instance().UpdateUi(Time.deltaTime);
     }
 

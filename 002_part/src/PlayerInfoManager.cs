@@ -121,11 +121,11 @@ public class PlayerInfoManager
     }
 
     /// <summary>
-    /// The spring bag is sold in the garage.
+    /// The spring bag is sold in the garage, which opens from home as its garage button opens it.
     /// </summary>
     public virtual void ShowSBInGarage()
     {
-        Singleton<UiManager>.Instance().GetUiPage(typeof(UipCarShop)).Show();
+        ((UipHome)Singleton<UiManager>.Instance().GetUiPage(typeof(UipHome))).ShowGarage("SpringBag");
     }
 
     public virtual void SetSelectedFeet(int careerLevel)

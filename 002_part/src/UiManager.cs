@@ -83,18 +83,22 @@ public class UiManager
     }
 
     /// <summary>
-    /// Renders the visible pages, the modal ones last so they lie on top.
+    /// Renders the visible pages, the modal ones last so they lie on top. A mouse event goes to the
+    /// modal pages first, so the page on top can use it up before the pages under it.
     /// </summary>
     public virtual void RenderUi()
     {
+        EventType type = Event.current.type;
+        bool modalFirst = type == EventType.MouseDown || type == EventType.MouseUp || type == EventType.MouseDrag;
+        RenderPages(modalFirst);
+        RenderPages(!modalFirst);
+    }
+
+    private void RenderPages(bool modal)
+    {
         foreach (UiPage page in mPages.ToArray())
         {
-            if (!page.IsModal())
-                page.Render();
-        }
-        foreach (UiPage page in mPages.ToArray())
-        {
-            if (page.IsModal())
+            if (page.IsModal() == modal)
                 page.Render();
         }
     }

@@ -17,6 +17,25 @@ public class UipTutorialMask : UiPage
         AddControl(mArrow);
     }
 
+    /// <summary>
+    /// While shown, the mask lies over every other page.
+    /// </summary>
+    public override bool IsModal()
+    {
+        return true;
+    }
+
+    /// <summary>
+    /// A click outside the hole is used up, so only the guest controls get clicks.
+    /// </summary>
+    public override void Render()
+    {
+        base.Render();
+        Event e = Event.current;
+        if (IsVisible() && e.type == EventType.MouseUp && !mMask.GetRect().Contains(e.mousePosition))
+            e.type = EventType.Used;
+    }
+
     public virtual void AddGuestControl(UiControl control)
     {
         if (control != null && !mGuests.Contains(control))
