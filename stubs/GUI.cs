@@ -137,11 +137,13 @@ namespace UnityEngine
         public static void RotateAroundPivot(float angle, Vector2 pivotPoint)
         {
             double radians = angle * Math.PI / 180.0;
+            float cos = (float)Math.Cos(radians);
+            float sin = (float)Math.Sin(radians);
             Matrix4x4 linear = Matrix4x4.identity;
-            linear.m00 = (float)Math.Cos(radians);
-            linear.m01 = -(float)Math.Sin(radians);
-            linear.m10 = (float)Math.Sin(radians);
-            linear.m11 = (float)Math.Cos(radians);
+            linear.m00 = cos;
+            linear.m01 = -sin;
+            linear.m10 = sin;
+            linear.m11 = cos;
             GUI.matrix = GUI.AroundPivot(linear, pivotPoint) * GUI.matrix;
         }
     }
