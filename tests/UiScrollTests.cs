@@ -99,6 +99,17 @@ public class UiScrollTests : GameTest
     }
 
     [Fact]
+    public void EachBarButtonIsDrawnOnce()
+    {
+        UiScrollList list = NewList();
+        AddRows(list, 5);
+        list.Init();
+        List<string> drawn = Draw(list);
+        foreach (string button in new[] { "up", "down", "drag" })
+            Assert.Single(drawn, d => d.StartsWith("texture " + button + " "));
+    }
+
+    [Fact]
     public void AListAwayFromTheOriginScrollsAsAtTheOrigin()
     {
         UiScrollList list = NewList();

@@ -58,6 +58,20 @@ public class UipRaceResultTests : GameTest
     }
 
     [Fact]
+    public void AResultLeftDuringItsShowAnimationPopsNoChestOverHome()
+    {
+        SavedPlayer();
+        UipRaceResult page = ResultPage<UipRaceResult>();
+        RaceCareer(1, 1);
+        page.ShowResult(true, false, 70.5f, 2, 100, 10, 69f);
+        Frames(2, 0.0625f);
+        page.OnButtonClick(page.mBtnMainMenu, 0);
+        Frames(10, 0.0625f);
+        Assert.True(Shown(typeof(UipHome)) && !page.IsVisible());
+        Assert.False(Shown(typeof(UipChest)));
+    }
+
+    [Fact]
     public void ThePageDrawsAtItsPopupScaleAndAStarAtItsPopInScale()
     {
         SavedPlayer();

@@ -53,8 +53,15 @@ public class UiControl
     {
     }
 
+    /// <summary>
+    /// Renders the children inside the control's rect; a control that overrides it draws its children itself.
+    /// </summary>
     protected virtual void Draw(UiRenderState renderState)
     {
+        GUI.BeginGroup(mRect);
+        foreach (UiControl child in mChildren.ToArray())
+            child.Render(renderState);
+        GUI.EndGroup();
     }
 
     public virtual void Startup(UiPage page)
@@ -73,7 +80,7 @@ public class UiControl
 
     /// <summary>
     /// The control and its children inherit the parent's alpha, and its pivot scale and rotation
-    /// about the centre of its rect; children are placed inside the control's rect.
+    /// about the centre of its rect.
     /// </summary>
     public virtual void Render(UiRenderState renderState)
     {
@@ -87,10 +94,6 @@ public class UiControl
         GUIUtility.RotateAroundPivot(mPivotRotate, pivot);
         GUI.color = new Color(oldColor.r, oldColor.g, oldColor.b, state.mAlpha);
         Draw(state);
-        GUI.BeginGroup(mRect);
-        foreach (UiControl child in mChildren.ToArray())
-            child.Render(state);
-        GUI.EndGroup();
         GUI.matrix = oldMatrix;
         GUI.color = oldColor;
     }

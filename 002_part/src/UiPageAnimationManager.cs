@@ -4,6 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Runs page animations each frame, and tells the page when the last animation of a name ends.
+/// A hidden page's animations end with no callback.
 /// </summary>
 [Serializable]
 public class UiPageAnimationManager
@@ -74,6 +75,11 @@ public class UiPageAnimationManager
         {
             anim.mTime += deltaTime;
             UiPage page = anim.mInfo.mPage;
+            if (!page.IsVisible())
+            {
+                mAnims.Remove(anim);
+                continue;
+            }
             if (anim.mFade)
             {
                 page.SetPageAlpha(Ease(anim.mEaseIn, Mathf.Clamp01(anim.mTime / anim.mTimeIn)));
