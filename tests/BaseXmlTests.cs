@@ -84,6 +84,8 @@ public class BaseXmlTests
         BaseXml xml = new BaseXml();
         Assert.False(xml.ReadText("<Root><Car></Root>"));
         Assert.False(xml.IsValid());
+        Assert.False(xml.ReadTextByte(Encoding.UTF8.GetBytes("<Root><Car>")));
+        Assert.False(xml.IsValid());
         Assert.False(xml.FindNode("Root"));
         Assert.False(xml.SetAttrib("a", "b"));
         Assert.False(xml.AddNode("Car"));
@@ -99,6 +101,7 @@ public class BaseXmlTests
         xml.ResetPos();
         Assert.False(xml.AddNode("Second"));
         Assert.True(xml.FindNode("Root"));
+        Assert.False(xml.AddNode("Second"));
         Assert.True(xml.SetChildAttrib("a", "b") == false);
         Assert.True(xml.SetParentAttrib("a", "b") == false);
     }

@@ -65,4 +65,27 @@ public class CGameConvertTests
         Assert.Equal("0.5", CGameConvert.DoubleToString(0.5));
         Assert.True(CGameConvert.StringToBool(CGameConvert.BoolToString(true), false));
     }
+
+    [Fact]
+    public void DotDecimalsReadAndWriteAlikeUnderACommaCulture()
+    {
+        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(2.5f, CGameConvert.StringToFloat("2.5", 0f));
+            Assert.Equal(0.25, CGameConvert.StringToDouble("0.25", 0));
+            Assert.Equal("0.5", CGameConvert.DoubleToString(0.5));
+            Vector3 v = CGameConvert.StringToVector3(CGameConvert.Vector3ToString(new Vector3(1f, 2.5f, 0f)), Vector3.zero);
+            Assert.Equal(2.5f, v.y);
+            Quaternion q = new Quaternion();
+            q.y = 0.5f;
+            Assert.Equal(0.5f, CGameConvert.StringToQuaternion(CGameConvert.QuaternionToString(q), new Quaternion()).y);
+            Assert.Equal(0.5f, CGameConvert.StringToColor("1,0.5", Color.black).g);
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
+    }
 }

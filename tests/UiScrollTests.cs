@@ -142,7 +142,7 @@ public class UiScrollTests : GameTest
         list.SetMapBestTime(2, 65.25f);
         list.SetMapBestTime(9, 1f);
         list.AutoCaclContainRect();
-        Assert.Equal(170, list.mContainRect.height);
+        Assert.Equal(180, list.mContainRect.height);
         Assert.Equal(216, list.mContainRect.width);
 
         List<string> drawn = Draw(list);

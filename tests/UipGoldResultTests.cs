@@ -50,6 +50,11 @@ public class UipGoldResultTests : GameTest
         Assert.True(TestDriveManager.Instance().GetCurrentCanTestDrive());
         page.ShowResult(true, false, 70f, 1, 50, 60f);
         Assert.Contains("[toast] The next race is locked.\nA test drive of a faster car is available.", mOut.ToString());
+
+        page.Hide();
+        RaceQuick(1, 2);
+        page.ShowQuickResult(false, false, 70f, 5, 0, 10, 60f);
+        Assert.Equal("Use your boost on the straights.", page.mLoseTips.GetText());
     }
 
     [Fact]

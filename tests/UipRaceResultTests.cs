@@ -208,6 +208,9 @@ public class UipRaceResultTests : GameTest
     {
         SavedPlayer();
         UipRaceResult page = ResultPage<UipRaceResult>();
+        RaceCareer(1, 2);
+        page.ShowResult(true, false, 70f, 2, 100, 10, 60f);
+        page.Hide();
         RaceQuick(1, 3);
         page.ShowQuickResult(true, false, 70f, 3, 100, 10, 60f);
         page.OnButtonClick(page.mBtnNext, 0);
@@ -227,6 +230,15 @@ public class UipRaceResultTests : GameTest
         page.ShowQuickResult(false, false, 70f, 5, 100, 10, 60f);
         page.OnButtonClick(page.mBtnNext, 0);
         Assert.Equal(2, Singleton<RaceReadyManager>.Instance().GetChanllengeData().mChildData.mChildId);
+    }
+
+    [Fact]
+    public void AStoryFirstPlaceWithNoCareerRaceOnRecordStillShows()
+    {
+        SavedPlayer();
+        UipRaceResult page = ResultPage<UipRaceResult>();
+        page.ShowResult(true, false, 70f, 1, 100, 10, 60f);
+        Assert.True(page.IsVisible());
     }
 
     [Fact]

@@ -117,6 +117,8 @@ public class BaseXml
         catch (System.Exception)
         {	
             // 数据错误
+            Close();
+            return false;
         }
                 
         return true;
@@ -855,9 +857,14 @@ public class BaseXml
         if(mCurNode != null)
         {        
             // The new node is appended as the last child of the current node's parent, not placed
-            // right after the current node. The cursor then moves onto it.
+            // right after the current node. The cursor then moves onto it. Beside the document
+            // element it is refused, as XML allows a single root.
             XmlNode newPara = mCurNode.ParentNode;
 
+            if(newPara == mXmlDoc)
+            {
+                return false;
+            }
             if(newPara != null)
             {
                 newPara.AppendChild(node);

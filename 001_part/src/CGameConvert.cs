@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -217,9 +218,8 @@ public class CGameConvert
         float f;
         try
         {
-            // Parsing follows the current thread culture, so the same text can read differently on
-            // machines with other decimal separators.
-            f = Convert.ToSingle(tempString);
+            // The decimal separator is always a dot, whatever the machine's culture.
+            f = Convert.ToSingle(tempString, CultureInfo.InvariantCulture);
         }
         catch (Exception e) {
             Debug.LogError(e.Message);
@@ -272,8 +272,8 @@ public class CGameConvert
         double f;
         try
         {
-            // This follows the current culture, like StringToFloat.
-            f = Convert.ToDouble(tempString);
+            // The decimal separator is always a dot, like StringToFloat.
+            f = Convert.ToDouble(tempString, CultureInfo.InvariantCulture);
         }
         catch (Exception e) {
             Debug.LogError(e.Message);
@@ -427,9 +427,9 @@ public class CGameConvert
             }
             
             result = new Vector3();
-            result.x = Convert.ToSingle(sArray[0]);
-            result.y = Convert.ToSingle(sArray[1]);
-            result.z = Convert.ToSingle(sArray[2]);
+            result.x = Convert.ToSingle(sArray[0], CultureInfo.InvariantCulture);
+            result.y = Convert.ToSingle(sArray[1], CultureInfo.InvariantCulture);
+            result.z = Convert.ToSingle(sArray[2], CultureInfo.InvariantCulture);
         }
         catch (Exception e) {
             Debug.LogError(e.Message);
@@ -466,10 +466,10 @@ public class CGameConvert
             }
             
             result = new Quaternion();
-            result.x = Convert.ToSingle(sArray[0]);
-            result.y = Convert.ToSingle(sArray[1]);
-            result.z = Convert.ToSingle(sArray[2]);
-            result.w = Convert.ToSingle(sArray[3]);
+            result.x = Convert.ToSingle(sArray[0], CultureInfo.InvariantCulture);
+            result.y = Convert.ToSingle(sArray[1], CultureInfo.InvariantCulture);
+            result.z = Convert.ToSingle(sArray[2], CultureInfo.InvariantCulture);
+            result.w = Convert.ToSingle(sArray[3], CultureInfo.InvariantCulture);
         }
         catch (Exception e) {
             Debug.LogError(e.Message);
@@ -507,7 +507,7 @@ public class CGameConvert
             {
                 for (int i = 0; i < sArray.Length; i++)
                 {
-                    result[i] = Convert.ToSingle(sArray[i]);
+                    result[i] = Convert.ToSingle(sArray[i], CultureInfo.InvariantCulture);
                 }
             }
             else
@@ -676,8 +676,8 @@ public class CGameConvert
     // < Param name="val" type="float"> float data </param >
     public static string FloatToString(float val)
     {
-        // The output follows the current culture, the same culture StringToFloat reads back with.
-        return Convert.ToString(val);
+        // The decimal separator is always a dot, as StringToFloat reads it back.
+        return Convert.ToString(val, CultureInfo.InvariantCulture);
     }
 
     // < Function: 转化 double 数据为字符串 >
@@ -688,7 +688,7 @@ public class CGameConvert
     // < Param name="val" type="double"> double data </param >
     public static string DoubleToString(double val)
     {
-        return Convert.ToString(val);
+        return Convert.ToString(val, CultureInfo.InvariantCulture);
     }
 
     // < Function: 转化 bool 数据为字符串 >
@@ -715,8 +715,7 @@ public class CGameConvert
         string sy = FloatToString(val.y);
         string sz = FloatToString(val.z);
 
-        // For example, (1, 2.5, 0) gives "1,2.5,0". StringToVector3 reads this back only when the
-        // culture's decimal separator is not a comma.
+        // For example, (1, 2.5, 0) gives "1,2.5,0", which StringToVector3 reads back.
         return (sx + SEP_STR + sy + SEP_STR + sz);
     }
 

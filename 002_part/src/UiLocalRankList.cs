@@ -73,7 +73,8 @@ public class UiLocalRankList : UiControl {
 			mRankItem[i].SetY (y);
 			// With offset y 10, heights 50 and spacing 5, items start at 10, 65 and 120.
 			y = (int)(y + (mRankItem[i].GetHeight() + this.mContainSpace));
-			this.mContainRect.height = (int)(this.mContainRect.height + mRankItem[i].GetHeight());
+			// The height counts the spacing between items too, so the last item ends inside it.
+			this.mContainRect.height = (int)(this.mContainRect.height + mRankItem[i].GetHeight() + (i > 0 ? this.mContainSpace : 0));
 			if(mRankItem[i].GetWidth() > MaxWidth)  MaxWidth = (int)(mRankItem[i].GetWidth());
 		}
 		this.mContainRect.height += (mContainOffset.y<<1);

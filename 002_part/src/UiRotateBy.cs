@@ -52,7 +52,7 @@ public class UiRotateBy : UiIntervalAction
     /// Reverse turns back by the same angle over the same duration.
     /// </summary>
     public override UiFiniteTimeAction Reverse(){
-        return Create(mDuration , -mAngleX , -mAngleX);
+        return Create(mDuration , -mAngleX , -mAngleY);
     }
     protected float mAngleX;
     protected float mStartAngleX;

@@ -87,6 +87,9 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
         Singleton<UiPageAnimationManager>.Instance().AnimPageFadeIn(this, "Show", UiPageAnimationManager.EaseType.linear);
         Singleton<UiPageAnimationManager>.Instance().AnimScalePopup(this, "Show", UiPageAnimationManager.EaseType.easeInQuad, UiPageAnimationManager.EaseType.easeOutQuad, 80, 60, 30, 30, 0.2f, 0.2f);
         mBackGroundImage.SetTexture(Singleton<UiManager>.Instance().GetBlackTexture());
+        // The gold and chest counters count up afresh once this showing's animation ends.
+        mPlay = false;
+        mTimePass = 0;
 
         // In story mode only the career-level-1, child-2 loss sets its own text. Any other story
         // loss keeps whatever text mLoseTips already held.
@@ -189,6 +192,7 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
     /// </summary>
     public virtual void ShowQuickResult(bool isWin, bool newRecord, float time, int rank, int getChest, int getMoney, float bestTime)
     {
+        mStroyMode = false;
         mIsWin = isWin;
 
         if (isWin)
@@ -264,8 +268,8 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
     {
         mStroyMode = true;
         mIsWin = isWin;
-        // mGetChestCount is not assigned here, so the chest count-up uses whatever value it
-        // already had.
+        // A career result carries no chest count, so the chest count-up stays at 0.
+        mGetChestCount = 0;
         mGetMoneyCount = (uint)getMoney;
 
         if (isWin)
@@ -327,6 +331,8 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
         mRank.SetCurValue(rank);
         mGoldGet.SetCurValue(0);
         mPickChest.SetCurValue(0);
+        mRaceTimeNum.SetTime(time);
+        mBestTimeNum.SetTime(bestTime);
         Show();
         CareerManager.Instance().CheckCarBag(careerChild, mIsWin);
 

@@ -118,6 +118,9 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
         Singleton<UiPageAnimationManager>.Instance().AnimPageFadeIn(this, "Show", UiPageAnimationManager.EaseType.linear);
         Singleton<UiPageAnimationManager>.Instance().AnimScalePopup(this, "Show", UiPageAnimationManager.EaseType.easeInQuad, UiPageAnimationManager.EaseType.easeOutQuad, 80, 60, 30, 30, 0.2f, 0.2f);
         mBackGroundImage.SetTexture(Singleton<UiManager>.Instance().GetBlackTexture());
+        // The coin counters count up afresh once this showing's animation ends.
+        mPlay = false;
+        mTimePass = 0;
         if (!mIsWin)
         {
             mLoseTips.SetText(HelpTipsManager.Instance().GetLoseTips());
@@ -235,6 +238,8 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
 
     public virtual void ShowQuickResult(bool isWin, bool newRecord, float time, int rank, int getMoney, int pickMoney, float bestTime)
     {
+        mStroyMode = false;
+        mPopTestDrive = false;
         mIsWin = isWin;
         mGetMoneyCount = (uint)getMoney;
         mPickMoneyCount = (uint)pickMoney;
@@ -286,6 +291,7 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
     public virtual void ShowResult(bool isWin, bool newRecord, float time, int rank, int getMoney, int pickMoney, float bestTime)
     {
         mStroyMode = true;
+        mPopTestDrive = false;
         mIsWin = isWin;
         mGetMoneyCount = (uint)getMoney;
         mPickMoneyCount = (uint)pickMoney;
@@ -315,7 +321,7 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
         // Only a loss at career level 1 is recorded.
         if (childData != null && 1 == childData.mCareerLevel && !mIsWin)
             CareerManager.Instance().UpdateLoseFirstGame(childData.mChildId);
-        if (1 == rank)
+        if (1 == rank && childData != null)
         {
             if (!(childData.mCareerLevel == 4 && childData.mMatchType == 4))
                 ShowToast();
