@@ -379,19 +379,19 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
     }
 
     /// <summary>
-    /// Buttons are matched by Boo's equality operator. The result is always false.
+    /// The result is always false.
     /// </summary>
     private bool DoButtonAction(UiControl button)
     {
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(button, mBtnMainMenu))
+        if (button == mBtnMainMenu)
         {
             DoBackToMainMenu();
         }
-        else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(button, mBtnOpenChest))
+        else if (button == mBtnOpenChest)
         {
             DoOpenChest();
         }
-        else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(button, mBtnPurchase))
+        else if (button == mBtnPurchase)
         {
             DoPurchase();
         }
@@ -567,14 +567,14 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
                 {
                     if (CareerManager.Instance().GetCareerChildIsLock(nextChild.mCareerLevel, nextChild.mChildId))
                     {
-                        message = Boo.Lang.Runtime.RuntimeServices.op_Addition(message, GameMessageManager.Instance().GetString(1110));
+                        message += GameMessageManager.Instance().GetString(1110);
                     }
                 }
             }
 
             if (TestDriveManager.Instance().GetCurrentCanTestDrive())
             {
-                message = Boo.Lang.Runtime.RuntimeServices.op_Addition(message, Boo.Lang.Runtime.RuntimeServices.op_Addition("\n", GameMessageManager.Instance().GetString(1126)));
+                message += "\n" + GameMessageManager.Instance().GetString(1126);
             }
         }
         else
@@ -589,7 +589,7 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
                 {
                     if (QuickMatchManager.Instance().GetCareerChildIsLock(nextChild.mCareerLevel, nextChild.mChildId))
                     {
-                        message = Boo.Lang.Runtime.RuntimeServices.op_Addition(message, GameMessageManager.Instance().GetString(1110));
+                        message += GameMessageManager.Instance().GetString(1110);
                     }
                 }
             }

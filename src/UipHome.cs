@@ -1,7 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPropertyUpdate, IOwnCar, ITutorial, IPageHideCallback
@@ -275,47 +273,47 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
     private void DoButtonAction(UiButton button)
     {
         // The first matching button wins and returns, so each button runs a single action.
-        if (RuntimeServices.EqualityOperator(button, mBottomPad.mGarageBtn))
+        if (button == mBottomPad.mGarageBtn)
         {
             ShowGarage();
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mBottomPad.mDriverBtn))
+        if (button == mBottomPad.mDriverBtn)
         {
             ShowCharacter();
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mBottomPad.mRaidBtn))
+        if (button == mBottomPad.mRaidBtn)
         {
             ShowRaid();
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mBottomPad.mStationsBtn))
+        if (button == mBottomPad.mStationsBtn)
         {
             ShowStations();
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mBottomPad.mFreeModeBtn))
+        if (button == mBottomPad.mFreeModeBtn)
         {
             ShowFreeMode();
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mBottomPad.mCareerBtn))
+        if (button == mBottomPad.mCareerBtn)
         {
             openStoryMenu();
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mLeftPad.mChest))
+        if (button == mLeftPad.mChest)
         {
             ChestManager.Instance().ShowChestPage();
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mNewPlayerGiftBtn))
+        if (button == mNewPlayerGiftBtn)
         {
             PlayerInfoManager.Instance().ShowSBInGarage();
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mCarGiftBtn))
+        if (button == mCarGiftBtn)
         {
             // The bag flag is checked again because the list may have been built before the bag
             // state changed. When the check fails, the click does nothing.
@@ -335,7 +333,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
             }
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mHighCarGiftBtn))
+        if (button == mHighCarGiftBtn)
         {
             if (PlayerInfoManager.Instance().IsHighCarBag2())
             {
@@ -350,7 +348,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
             }
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mItemGiftBtn))
+        if (button == mItemGiftBtn)
         {
             if (PlayerInfoManager.Instance().IsItemBag())
             {
@@ -365,7 +363,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
             }
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mRoleGiftBtn))
+        if (button == mRoleGiftBtn)
         {
             if (PlayerInfoManager.Instance().IsRoleBag())
             {
@@ -380,17 +378,17 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
             }
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mChargeGiftBtn))
+        if (button == mChargeGiftBtn)
         {
             PurchaseManager.Instance().ShowPrivilege();
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mPromoteBtn))
+        if (button == mPromoteBtn)
         {
             GamePusherManager.Instance().GameShowPushUnit();
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mLeftPad.mAchievementBtn))
+        if (button == mLeftPad.mAchievementBtn)
         {
             if (AchievementManager.Instance().IsAchivSysDisable())
             {
@@ -413,7 +411,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
             }
             return;
         }
-        if (RuntimeServices.EqualityOperator(button, mLeftPad.mMissionBtn))
+        if (button == mLeftPad.mMissionBtn)
         {
             if (TaskManager.Instance().IsTaskSysDisable())
             {
@@ -431,7 +429,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
                 uipTask.ShowModal();
             }
         }
-        else if (RuntimeServices.EqualityOperator(button, mRightPad.mActiveExchangeBtn))
+        else if (button == mRightPad.mActiveExchangeBtn)
         {
             UipActiveExchange uipActiveExchange = (UipActiveExchange) Singleton<UiManager>.Instance().GetUiPage(typeof(UipActiveExchange));
             // Setup runs only when the exchange page is not already visible, so a second click
@@ -447,7 +445,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
     {
         // The story page opens before this page hides, which is the reverse of the order in the
         // other navigation methods.
-        Singleton<UiManager>.Instance().ShowNextPage(UnityRuntimeServices.GetTypeOf(this), "UipStory");
+        Singleton<UiManager>.Instance().ShowNextPage(GetType(), "UipStory");
         Hide();
         // Tutorial step 19 is finished only when the mask is visible. The mask then gives up its
         // highlighted control, hides, and the tutorial moves on to step 20.
@@ -467,7 +465,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
     public virtual void ShowGarage(string msg)
     {
         Hide();
-        Singleton<UiManager>.Instance().ShowNextPage(UnityRuntimeServices.GetTypeOf(this), "UipCarShop");
+        Singleton<UiManager>.Instance().ShowNextPage(GetType(), "UipCarShop");
         // Same hand-off as the story menu, for step 13 moving on to step 14.
         if (PlayerInfoManager.Instance().GetIsFirstInGame() && TutorialMaskManager.Instance().GetUipTutorialMask().IsVisible() && ((TutorialMaskManager.Instance().GetCurrStep() == 13) ? true : false))
         {
@@ -483,25 +481,25 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         // the next show.
         HomeManager.Instance().SetShowRaidTip(false);
         Hide();
-        Singleton<UiManager>.Instance().ShowNextPage(UnityRuntimeServices.GetTypeOf(this), "UipRaid");
+        Singleton<UiManager>.Instance().ShowNextPage(GetType(), "UipRaid");
     }
 
     public virtual void ShowCharacter()
     {
         Hide();
-        Singleton<UiManager>.Instance().ShowNextPage(UnityRuntimeServices.GetTypeOf(this), "UipCharacter");
+        Singleton<UiManager>.Instance().ShowNextPage(GetType(), "UipCharacter");
     }
 
     public virtual void ShowStations()
     {
         Hide();
-        Singleton<UiManager>.Instance().ShowNextPage(UnityRuntimeServices.GetTypeOf(this), "UipStations");
+        Singleton<UiManager>.Instance().ShowNextPage(GetType(), "UipStations");
     }
 
     public virtual void ShowFreeMode()
     {
         Hide();
-        Singleton<UiManager>.Instance().ShowNextPage(UnityRuntimeServices.GetTypeOf(this), "UipFreeMatch");
+        Singleton<UiManager>.Instance().ShowNextPage(GetType(), "UipFreeMatch");
     }
 
     private void HideAllBotButton()
