@@ -116,7 +116,7 @@ public class UiScrollCtrl : UiControl
 		// Content is drawn in content coordinates. The inner group starts at minus the offset and
 		// reaches offset plus client size, so only the client area shows. With a y offset of 40
 		// and a client height of 100, content rows 40 to 139 appear at 0 to 99.
-		GUI.BeginGroup(new Rect((float)(0 - _ViewOffset.x), (float)(0 - _ViewOffset.y), (float)(_ViewOffset.x + clientSize.width), (float)(_ViewOffset.y + clientSize.height)));
+		GUI.BeginGroup(new Rect(-_ViewOffset.x, -_ViewOffset.y, _ViewOffset.x + clientSize.width, _ViewOffset.y + clientSize.height));
 		this.DrawContain(renderState);
 		GUI.EndGroup();
 		GUI.EndGroup();
@@ -207,8 +207,7 @@ public class UiScrollCtrl : UiControl
 		{
 			offset.y = 0;
 		}
-		bool changed = offset.x != x;
-		return changed || offset.y != y;
+		return offset.x != x || offset.y != y;
 	}
 
 	protected virtual void DoScroll(UiScrollCtrl.EScrollType type, UiScrollCtrl.EScrollCode scrollCode, int cxyOffset, int cxySizeContain, int cxySizePage, int cxySizeLine)
@@ -251,7 +250,7 @@ public class UiScrollCtrl : UiControl
 		{
 			if (cxyOffset < maxOffset - cxySizeLine)
 			{
-				delta = 0 - cxySizeLine;
+				delta = -cxySizeLine;
 				cxyOffset += cxySizeLine;
 			}
 			else
@@ -277,7 +276,7 @@ public class UiScrollCtrl : UiControl
 		{
 			if (cxyOffset < maxOffset - cxySizePage)
 			{
-				delta = 0 - cxySizePage;
+				delta = -cxySizePage;
 				cxyOffset += cxySizePage;
 			}
 			else
@@ -371,7 +370,7 @@ public class UiScrollCtrl : UiControl
 						showVertical = false;
 					}
 				}
-				else if (0 - _ViewOffset.y + _ContainSize.height <= GetHeight())
+				else if (-_ViewOffset.y + _ContainSize.height <= GetHeight())
 				{
 					showVertical = false;
 				}
@@ -390,7 +389,7 @@ public class UiScrollCtrl : UiControl
 						showHorizontal = false;
 					}
 				}
-				else if (0 - _ViewOffset.x + _ContainSize.width <= GetWidth())
+				else if (-_ViewOffset.x + _ContainSize.width <= GetWidth())
 				{
 					showHorizontal = false;
 				}
@@ -408,7 +407,7 @@ public class UiScrollCtrl : UiControl
 						showVertical = false;
 					}
 				}
-				else if (0 - _ViewOffset.y + _ContainSize.height <= GetHeight())
+				else if (-_ViewOffset.y + _ContainSize.height <= GetHeight())
 				{
 					showVertical = false;
 				}
@@ -423,7 +422,7 @@ public class UiScrollCtrl : UiControl
 						showHorizontal = false;
 					}
 				}
-				else if (0 - _ViewOffset.x + _ContainSize.width <= GetWidth())
+				else if (-_ViewOffset.x + _ContainSize.width <= GetWidth())
 				{
 					showHorizontal = false;
 				}

@@ -396,7 +396,7 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
             DoPurchase();
         }
 
-        return (false);
+        return false;
     }
     private void DoOpenChest()
     {

@@ -392,16 +392,16 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         {
             if (AchievementManager.Instance().IsAchivSysDisable())
             {
-                CallSysDialog callSysDialog2 = new CallSysDialog();
-                callSysDialog2.mTitle = GameMessageManager.Instance().GetString(1132);
-                callSysDialog2.mOKText = GameMessageManager.Instance().GetString(1020);
-                callSysDialog2.mText = GameMessageManager.Instance().GetString(1207);
-                SystemCaller.Instance().CreateWarningDialog(callSysDialog2);
+                CallSysDialog callSysDialog = new CallSysDialog();
+                callSysDialog.mTitle = GameMessageManager.Instance().GetString(1132);
+                callSysDialog.mOKText = GameMessageManager.Instance().GetString(1020);
+                callSysDialog.mText = GameMessageManager.Instance().GetString(1207);
+                SystemCaller.Instance().CreateWarningDialog(callSysDialog);
             }
             else
             {
                 UipAchievement uipAchievement = Singleton<UiManager>.Instance().GetUiPage(typeof(UipAchievement)) as UipAchievement;
-                if ((bool)uipAchievement)
+                if (uipAchievement)
                 {
                     // The car view is hidden while the achievement page is up. Passing this as the
                     // callback brings it back in OnPageHidden.
@@ -415,15 +415,15 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         {
             if (TaskManager.Instance().IsTaskSysDisable())
             {
-                CallSysDialog callSysDialog3 = new CallSysDialog();
-                callSysDialog3.mTitle = GameMessageManager.Instance().GetString(1132);
-                callSysDialog3.mOKText = GameMessageManager.Instance().GetString(1020);
-                callSysDialog3.mText = GameMessageManager.Instance().GetString(1208);
-                SystemCaller.Instance().CreateWarningDialog(callSysDialog3);
+                CallSysDialog callSysDialog = new CallSysDialog();
+                callSysDialog.mTitle = GameMessageManager.Instance().GetString(1132);
+                callSysDialog.mOKText = GameMessageManager.Instance().GetString(1020);
+                callSysDialog.mText = GameMessageManager.Instance().GetString(1208);
+                SystemCaller.Instance().CreateWarningDialog(callSysDialog);
                 return;
             }
             UipTask uipTask = Singleton<UiManager>.Instance().GetUiPage(typeof(UipTask)) as UipTask;
-            if ((bool)uipTask)
+            if (uipTask)
             {
                 // The task page opens as a modal, and the car view is left showing.
                 uipTask.ShowModal();
@@ -434,7 +434,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
             UipActiveExchange uipActiveExchange = (UipActiveExchange) Singleton<UiManager>.Instance().GetUiPage(typeof(UipActiveExchange));
             // Setup runs only when the exchange page is not already visible, so a second click
             // does not reset it.
-            if ((bool)uipActiveExchange && !uipActiveExchange.IsVisible())
+            if (uipActiveExchange && !uipActiveExchange.IsVisible())
             {
                 uipActiveExchange.SetupPage(string.Empty);
             }
@@ -449,7 +449,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         Hide();
         // Tutorial step 19 is finished only when the mask is visible. The mask then gives up its
         // highlighted control, hides, and the tutorial moves on to step 20.
-        if (PlayerInfoManager.Instance().GetIsFirstInGame() && TutorialMaskManager.Instance().GetUipTutorialMask().IsVisible() && ((TutorialMaskManager.Instance().GetCurrStep() == 19) ? true : false))
+        if (PlayerInfoManager.Instance().GetIsFirstInGame() && TutorialMaskManager.Instance().GetUipTutorialMask().IsVisible() && TutorialMaskManager.Instance().GetCurrStep() == 19)
         {
             TutorialMaskManager.Instance().GetUipTutorialMask().ClearGuestControl();
             TutorialMaskManager.Instance().GetUipTutorialMask().Hide();
@@ -467,7 +467,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         Hide();
         Singleton<UiManager>.Instance().ShowNextPage(GetType(), "UipCarShop");
         // Same hand-off as the story menu, for step 13 moving on to step 14.
-        if (PlayerInfoManager.Instance().GetIsFirstInGame() && TutorialMaskManager.Instance().GetUipTutorialMask().IsVisible() && ((TutorialMaskManager.Instance().GetCurrStep() == 13) ? true : false))
+        if (PlayerInfoManager.Instance().GetIsFirstInGame() && TutorialMaskManager.Instance().GetUipTutorialMask().IsVisible() && TutorialMaskManager.Instance().GetCurrStep() == 13)
         {
             TutorialMaskManager.Instance().GetUipTutorialMask().ClearGuestControl();
             TutorialMaskManager.Instance().GetUipTutorialMask().Hide();

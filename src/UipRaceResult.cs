@@ -420,7 +420,7 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
             }
             else
                 DoBackToMainMenu();
-        else if (button == (UiButton)mBtnOpenChest)
+        else if (button == mBtnOpenChest)
             DoOpenChest();
         else if (button == mBtnPurchase)
             DoPurchase();
@@ -636,7 +636,6 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
 
     private void SetStarCount(uint starCnt)
     {
-        float time = 0;
         // mGetStarList needs at least three entries. Every star is hidden first, so a lower count
         // than the previous result leaves no stale stars.
         for (int i = 1; i <= 3; i++)
