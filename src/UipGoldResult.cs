@@ -567,7 +567,7 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
                 {
                     if (CareerManager.Instance().GetCareerChildIsLock(nextChild.mCareerLevel, nextChild.mChildId))
                     {
-                        message += GameMessageManager.Instance().GetString(1110);
+                        message += GameMessageManager.Instance().GetString(CareerManager.MSG_LOCKED);
                     }
                 }
             }
@@ -589,7 +589,7 @@ public class UipGoldResult : UiPage, IDoubleReward, IRanker
                 {
                     if (QuickMatchManager.Instance().GetCareerChildIsLock(nextChild.mCareerLevel, nextChild.mChildId))
                     {
-                        message += GameMessageManager.Instance().GetString(1110);
+                        message += GameMessageManager.Instance().GetString(CareerManager.MSG_LOCKED);
                     }
                 }
             }

@@ -322,7 +322,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
                 // When IsNoConfirm holds for this id, the bag is ordered at once. Otherwise the
                 // bag's page is shown first. The same pattern follows for the other bags with
                 // their own ids.
-                if (CheatManager.Instance().IsNoConfirm(20003))
+                if (CheatManager.Instance().IsNoConfirm(PlayerInfoManager.PRODUCT_CAR_BAG))
                 {
                     PlayerInfoManager.Instance().OrderCarBag(false);
                 }
@@ -337,7 +337,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         {
             if (PlayerInfoManager.Instance().IsHighCarBag2())
             {
-                if (CheatManager.Instance().IsNoConfirm(20004))
+                if (CheatManager.Instance().IsNoConfirm(PlayerInfoManager.PRODUCT_HIGH_CAR_BAG))
                 {
                     PlayerInfoManager.Instance().OrderHighCarBag(false);
                 }
@@ -352,7 +352,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         {
             if (PlayerInfoManager.Instance().IsItemBag())
             {
-                if (CheatManager.Instance().IsNoConfirm(20002))
+                if (CheatManager.Instance().IsNoConfirm(PlayerInfoManager.PRODUCT_ITEM_BAG))
                 {
                     PlayerInfoManager.Instance().OrderItemBag(false);
                 }
@@ -367,7 +367,7 @@ public class UipHome : UiPageIReadyGo, IAchievement, IChest, ITask, IWallet, IPr
         {
             if (PlayerInfoManager.Instance().IsRoleBag())
             {
-                if (CheatManager.Instance().IsNoConfirm(20005))
+                if (CheatManager.Instance().IsNoConfirm(PlayerInfoManager.PRODUCT_ROLE_BAG))
                 {
                     PlayerInfoManager.Instance().OrderRoleBag(false);
                 }

@@ -612,7 +612,7 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
                 if (nextChildData != null)
                 {
                     if (CareerManager.Instance().GetCareerChildIsLock(nextChildData.mCareerLevel, nextChildData.mChildId))
-                        toast += GameMessageManager.Instance().GetString(1110);
+                        toast += GameMessageManager.Instance().GetString(CareerManager.MSG_LOCKED);
                 }
             }
             if (TestDriveManager.Instance().GetCurrentCanTestDrive())
@@ -627,7 +627,7 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
                 if (nextChildData != null)
                 {
                     if (QuickMatchManager.Instance().GetCareerChildIsLock(nextChildData.mCareerLevel, nextChildData.mChildId))
-                        toast += GameMessageManager.Instance().GetString(1110);
+                        toast += GameMessageManager.Instance().GetString(CareerManager.MSG_LOCKED);
                 }
             }
         }
