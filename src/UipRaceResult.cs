@@ -377,9 +377,9 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
         if (mStroyMode)
             if (!mIsWin)
             {
-                var material = CareerManager.Instance().GetLastCareerChildData();
-                if (material != null)
-                    if (1 == material.mCareerLevel && 2 == material.mChildId)
+                var childData = CareerManager.Instance().GetLastCareerChildData();
+                if (childData != null)
+                    if (1 == childData.mCareerLevel && 2 == childData.mChildId)
                         mLoseTips.SetText(GameMessageManager.Instance().GetString(1108));
             }
     }
@@ -389,34 +389,34 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
     /// </summary>
     private bool DoButtonAction(UiControl button)
     {
-        var material = CareerManager.Instance().GetLastCareerChildData();
+        var childData = CareerManager.Instance().GetLastCareerChildData();
         if (button == mBtnRestart)
-            if (mIsWin && material != null && !material.IsDispatchedGift())
+            if (mIsWin && childData != null && !childData.IsDispatchedGift())
             {
                 // The gift flag is set before dispatching, so a later press of any of the three
                 // buttons goes straight to its action and the gift is offered only once per race
                 // child. The action is stored in mCallFunc instead of being run here.
-                material.SetGiftDispatched(true);
+                childData.SetGiftDispatched(true);
                 GiftDispatcher.Instance().mCallFunc = DoRestart;
-                GiftDispatcher.Instance().DispatchGiftByType((EGiftType)material.mDispatchGiftType, this);
+                GiftDispatcher.Instance().DispatchGiftByType((EGiftType)childData.mDispatchGiftType, this);
             }
             else
                 DoRestart();
         else if (button == mBtnNext)
-            if (mIsWin && material != null && !material.IsDispatchedGift())
+            if (mIsWin && childData != null && !childData.IsDispatchedGift())
             {
-                material.SetGiftDispatched(true);
+                childData.SetGiftDispatched(true);
                 GiftDispatcher.Instance().mCallFunc = DoNext;
-                GiftDispatcher.Instance().DispatchGiftByType((EGiftType)material.mDispatchGiftType, this);
+                GiftDispatcher.Instance().DispatchGiftByType((EGiftType)childData.mDispatchGiftType, this);
             }
             else
                 DoNext();
         else if (button == mBtnMainMenu)
-            if (mIsWin && material != null && !material.IsDispatchedGift())
+            if (mIsWin && childData != null && !childData.IsDispatchedGift())
             {
-                material.SetGiftDispatched(true);
+                childData.SetGiftDispatched(true);
                 GiftDispatcher.Instance().mCallFunc = DoBackToMainMenu;
-                GiftDispatcher.Instance().DispatchGiftByType((EGiftType)material.mDispatchGiftType, this);
+                GiftDispatcher.Instance().DispatchGiftByType((EGiftType)childData.mDispatchGiftType, this);
             }
             else
                 DoBackToMainMenu();
@@ -565,15 +565,15 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
 
     private void DoBackToMainMenu()
     {
-        CareerChildData material = null;
-        CareerChildData materialOne = null;
+        CareerChildData childData = null;
+        CareerChildData nextChildData = null;
         if (mStroyMode)
         {
-            material = CareerManager.Instance().GetLastCareerChildData();
-            if (material != null)
+            childData = CareerManager.Instance().GetLastCareerChildData();
+            if (childData != null)
             {
-                materialOne = CareerManager.Instance().GetNextChildData(material);
-                if (materialOne != null)
+                nextChildData = CareerManager.Instance().GetNextChildData(childData);
+                if (nextChildData != null)
                 {
                     // Both branches abort the match.
                     Singleton<GameCtrlManager>.Instance().AbortMatch();
@@ -601,14 +601,14 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
         // The toast text is built from a message for a locked next child and, in story mode, a
         // line for an available test drive.
         string toast = string.Empty;
-        var material = default(CareerChildData);
+        var childData = default(CareerChildData);
         var nextChildData = default(CareerChildData);
         if (mStroyMode)
         {
-            material = CareerManager.Instance().GetLastCareerChildData();
-            if (material != null)
+            childData = CareerManager.Instance().GetLastCareerChildData();
+            if (childData != null)
             {
-                nextChildData = CareerManager.Instance().GetNextChildData(material);
+                nextChildData = CareerManager.Instance().GetNextChildData(childData);
                 if (nextChildData != null)
                 {
                     if (CareerManager.Instance().GetCareerChildIsLock(nextChildData.mCareerLevel, nextChildData.mChildId))
@@ -620,10 +620,10 @@ public class UipRaceResult : UiPage, IDoubleReward, IRanker, IPurchase, ITestDri
         }
         else
         {
-            material = QuickMatchManager.Instance().GetLastCareerChildData();
-            if (material != null)
+            childData = QuickMatchManager.Instance().GetLastCareerChildData();
+            if (childData != null)
             {
-                nextChildData = QuickMatchManager.Instance().GetNextChildData(material);
+                nextChildData = QuickMatchManager.Instance().GetNextChildData(childData);
                 if (nextChildData != null)
                 {
                     if (QuickMatchManager.Instance().GetCareerChildIsLock(nextChildData.mCareerLevel, nextChildData.mChildId))
