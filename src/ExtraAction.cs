@@ -18,7 +18,7 @@ public class ExtraAction : UiIntervalAction
         return Create();
     }
 
-    public override void Update(float deltaTime) {
+    public override void Update(float progress) {
     }
 
     public override void Step(float deltaTime){

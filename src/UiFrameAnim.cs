@@ -63,12 +63,12 @@ public class UiFrameAnim : UiIntervalAction
         mTargetBox.SetTexture(mFrameTexArray[mCurFrameIndex]);
     }
 	
-    public override void Update(float deltaTime){
+    public override void Update(float progress){
         if(mTargetBox == null)
             return ;
         // Progress times duration is the elapsed time. Frame n shows once the elapsed time reaches
         // n*deltaGap.
-        if(deltaTime*mDuration < (mCurFrameIndex + 1) * mDeltaGap)
+        if(progress*mDuration < (mCurFrameIndex + 1) * mDeltaGap)
             return ;
         if(mCurFrameIndex >= mFrameTexArray.Count-1)
             return ;

@@ -18,7 +18,7 @@ public class UiShow : UiInstantAction
     /// <summary>
     /// Applies on every Update, whatever the progress value.
     /// </summary>
-    public override void Update(float deltaTime){
+    public override void Update(float progress){
         mTarget.Show();
     }
 }
@@ -34,7 +34,7 @@ public class UiHide : UiInstantAction
         return new UiHide();
     }
 	
-    public override void Update(float deltaTime){
+    public override void Update(float progress){
         mTarget.Hide();
     }
 }
@@ -61,7 +61,7 @@ public class UiPlace : UiInstantAction
         return true;
     }
 	
-    public override void Update(float deltaTime){
+    public override void Update(float progress){
         mTarget.SetPos(mPlacePos);
     }
 

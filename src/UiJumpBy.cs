@@ -34,16 +34,16 @@ public class UiJumpBy : UiIntervalAction
         mPrevPos = mStartPos = target.GetPos();
     }
 
-    public override void Update(float deltaTime){
+    public override void Update(float progress){
         if(mTarget != null){
             // Each arc spans 1/jumps of the progress. With 2 jumps, progress 0.25 gives frac 0.5,
             // the peak.
-            float frac = deltaTime*mJumpsNum % 1;
+            float frac = progress*mJumpsNum % 1;
             // 4*f*(1-f) is 0 at both ends and 1 at f 0.5, so every arc lands back on the straight
             // path.
             float y = mHeight * 4 * frac * (1 - frac);
-            y += mDelta.y * deltaTime;
-            float x = mDelta.x * deltaTime;
+            y += mDelta.y * progress;
+            float x = mDelta.x * progress;
 			
             // 偏移值
             Vector2 currentPos = mTarget.GetPos();

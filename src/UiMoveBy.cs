@@ -43,7 +43,7 @@ public class UiMoveBy : UiIntervalAction
         return Create(mDuration , new Vector2(-mDeltaPos.x , -mDeltaPos.y));
     }
 	
-    public override void Update (float deltaTime){
+    public override void Update (float progress){
         if(mTarget != null){
             //偏移
             Vector2  currentPos = mTarget.GetPos();
@@ -54,7 +54,7 @@ public class UiMoveBy : UiIntervalAction
 			
             // With a delta of (100, 0) at progress 0.5, the target sits 50 to the right of its
             // start.
-            Vector2 newPos = GlobalFunc.Vector2Add(mStartPos , GlobalFunc.Vector2Multi(mDeltaPos , deltaTime));
+            Vector2 newPos = GlobalFunc.Vector2Add(mStartPos , GlobalFunc.Vector2Multi(mDeltaPos , progress));
             mTarget.SetPos(newPos);
             mPrevPos = newPos;
         }

@@ -41,10 +41,10 @@ public class UiRotateBy : UiIntervalAction
         mStartAngleY = target.GetPivotRotate();
     }
 	
-    public override void Update (float deltaTime){
+    public override void Update (float progress){
         if (mTarget!=null){
             // Starting at 30 and rotating by 90, progress 0.5 gives 75.
-            mTarget.SetPivotRotate(mStartAngleX + mAngleX * deltaTime);
+            mTarget.SetPivotRotate(mStartAngleX + mAngleX * progress);
         }
     }
 

@@ -68,10 +68,10 @@ public class UiRotateTo : UiIntervalAction
             mDiffAngleY += 360 ;
     }
 	
-    public override void Update(float deltaTime){
+    public override void Update(float progress){
         if(mTarget != null){
             // Progress 0 gives the start angle and progress 1 the destination.
-            mTarget.SetPivotRotate(mStartAngleX + mDiffAngleX * deltaTime);
+            mTarget.SetPivotRotate(mStartAngleX + mDiffAngleX * progress);
         }
     }
 

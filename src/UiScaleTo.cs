@@ -54,9 +54,9 @@ public class UiScaleTo : UiIntervalAction
         mDeltaY = mEndScaleY - mStartScaleY;
     }
 	
-    public override void Update (float deltaTime){
+    public override void Update (float progress){
         if (mTarget!=null){
-            mTarget.SetPivotScale(mStartScaleX + mDeltaX * deltaTime , mStartScaleY + mDeltaY * deltaTime);
+            mTarget.SetPivotScale(mStartScaleX + mDeltaX * progress , mStartScaleY + mDeltaY * progress);
         }
     }
 	

@@ -81,26 +81,26 @@ public class UiSequence : UiIntervalAction
         base.Stop();
     }
 
-    public override void Update(float deltaTime){
+    public override void Update(float progress){
         int found = 0;
-        float new_dt = 0;
+        float childProgress = 0;
 
         // Maps the progress onto the child's own. With split 0.25, progress 0.625 runs the second
         // child at 0.5.
-        if(deltaTime >= mSplit){
+        if(progress >= mSplit){
             found = 1;
             // A zero-length second child is simply completed.
             if(mSplit == 1)
-                new_dt = 1;
+                childProgress = 1;
             else
-                new_dt = (deltaTime - mSplit) / (1 - mSplit);
+                childProgress = (progress - mSplit) / (1 - mSplit);
         }
         else{
             found = 0;
             if(mSplit != 0)
-                new_dt = deltaTime / mSplit;
+                childProgress = progress / mSplit;
             else
-                new_dt = 1;
+                childProgress = 1;
         }
         if(found == 1){
             // If progress jumped past the first child without starting it, it is still run to its
@@ -125,7 +125,7 @@ public class UiSequence : UiIntervalAction
         }
         if(found != mLast)
             mInnerActionList[found].StartWithTarget(mTarget);
-        mInnerActionList[found].Update(new_dt);
+        mInnerActionList[found].Update(childProgress);
         mLast = found;
     }
 

@@ -88,11 +88,11 @@ public class UiSpawn : UiIntervalAction
     /// <summary>
     /// Both children receive the same progress value.
     /// </summary>
-    public override void Update(float deltaTime){
+    public override void Update(float progress){
         if(mActionOne != null)
-            mActionOne.Update(deltaTime);
+            mActionOne.Update(progress);
         if(mActionTwo != null)
-            mActionTwo.Update(deltaTime);
+            mActionTwo.Update(progress);
     }
 
     public override UiFiniteTimeAction Reverse(){
